@@ -408,7 +408,7 @@ public class GameController : MonoBehaviour
 
 		if (canloot) {
 			// Each ingredient is removed one unit at a time, count times.
-			for (int i = 0; i < craftingRecipe.ingredients.Count; i++) {
+			for (int i = 0; i < craftingRecipe.ingredients.Length; i++) {
 				for (int c = 0; c < craftingRecipe.ingredients [i].count; c++) {
 					ConsumeItem (craftingRecipe.ingredients [i].type);
 				}

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using Boomlagoon.JSON;
 
 /// <summary>
 /// Loot chest panel. It never accepts drops or added items; its contents change only through the

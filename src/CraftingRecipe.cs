@@ -1,0 +1,7 @@
+[System.Serializable]
+public class CraftingRecipe
+{
+	public ItemType result;
+	public CraftingIngredient[] ingredients;
+	public RecList recList;
+}

@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's backpack. Callers count the slots a new stack takes; the last unit taken out
+/// frees its slot.
+/// </summary>
+public class InventoryBackpack : InventoryPanel
+{
+	private static InventoryBackpack _instance;
+	public GameObject itemPrefab;
+
+	public static InventoryBackpack Instance {
+		get {
+			if (_instance == null) {
+				_instance = FindObjectOfType<InventoryBackpack> ();
+			}
+			return _instance;
+		}
+	}
+
+	/// <summary>
+	/// Takes one from the stack; the last one removes the entry and frees its slot.
+	/// </summary>
+	public override void RemoveItem(ItemType type)
+	{
+		if (itemsDictionary.ContainsKey(type)) {
+			InventoryItem item = itemsDictionary[type];
+			if (item.count > 1) {
+				item.count--;
+			}
+			else {
+				itemsDictionary.Remove(type);
+				items.Remove(item);
+				Destroy(item.gameObject);
+				GameController.Instance.playerData.InventorySize--;
+			}
+		}
+	}
+
+	/// <summary>
+	/// count is the new total of the stack: a new entry, a new count, or removal at 0.
+	/// </summary>
+	public void UpdateItemCount(ItemType type, int count)
+	{
+		if (itemsDictionary.ContainsKey(type)) {
+			if (count <= 0) {
+				base.RemoveItem(type);
+			}
+			else {
+				itemsDictionary[type].count = count;
+			}
+		}
+		else if (count > 0) {
+			NewItem(itemPrefab, type, count);
+		}
+	}
+}

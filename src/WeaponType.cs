@@ -1,0 +1,8 @@
+public enum WeaponType
+{
+	Gun,
+	Bow,
+	Melee,
+	Grenade,
+	FishingRod
+}

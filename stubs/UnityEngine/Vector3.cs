@@ -1,0 +1,50 @@
+// Stand-in for Unity's Vector3: a plain 3D vector with the members the game calls.
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector3
+	{
+		public float x, y, z;
+
+		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public Vector3(float x, float y) : this(x, y, 0f) { }
+
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
+		public static Vector3 up => new Vector3(0, 1, 0);
+		public static Vector3 down => new Vector3(0, -1, 0);
+		public static Vector3 forward => new Vector3(0, 0, 1);
+		public static Vector3 right => new Vector3(1, 0, 0);
+
+		public float sqrMagnitude => x * x + y * y + z * z;
+		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
+		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
+
+		public void Normalize() { this = normalized; }
+		public void Set(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
+		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
+		public static Vector3 MoveTowards(Vector3 from, Vector3 to, float maxStep)
+		{
+			Vector3 d = to - from;
+			float m = d.magnitude;
+			return m <= maxStep || m == 0f ? to : from + d / m * maxStep;
+		}
+
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
+		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+		public static Vector3 operator *(float d, Vector3 a) => a * d;
+		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
+		public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 1e-10f;
+		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
+		public override bool Equals(object o) => o is Vector3 v && this == v;
+		public override int GetHashCode() => x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
+		public override string ToString() => FormattableString.Invariant($"({x:F2}, {y:F2}, {z:F2})");
+	}
+}

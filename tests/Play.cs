@@ -1,0 +1,28 @@
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	/// <summary>Starts the game as the host does, with PlayerPrefs in memory and a fixed seed, and plays commands.</summary>
+	static class Play
+	{
+		public static void Start(params string[] commands)
+		{
+			PlayerPrefs.File = null;
+			Random.InitState(7);
+			Time.timeScale = 1f;
+			Program.Start();
+			Do(commands);
+		}
+
+		public static void Do(params string[] commands)
+		{
+			foreach (string c in commands) Commands.Run(c);
+		}
+
+		public static T Find<T>(string path) where T : Component => GameObject.Find(path).GetComponent<T>();
+	}
+}
