@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using static Host.Build;
 
@@ -49,16 +50,9 @@ namespace Host
 			Weapon grenade = Weapon(arm, "手榴弹", ItemType.None, WeaponType.Grenade, 0);
 			grenade.weaponGranade_force = 300;
 			grenade.weaponGranade_forceH = 100;
-			grenade.bulletPrefab = Prefab("Grenade", g =>
-			{
-				WGranade w = g.AddComponent<WGranade>();
-				w.delay = 3;
-				w.energy = 10;
-				w.postEffect = Prefab("Explosion", e => { });
-				w.explSnd = Prefab("ExplosionSound", e => e.AddComponent<AudioSource>());
-				g.AddComponent<Rigidbody>();
-				Box(g, new Vector3(0.3f, 0.3f, 0.3f), false);
-			});
+			grenade.bulletPrefab = Bullet("Grenade", 10);
+			grenade.bulletPrefab.GetComponent<WGranade>().isBullet = false;
+			grenade.bulletPrefab.GetComponent<WGranade>().delay = 3;
 			Weapon rod = Weapon(arm, "鱼竿", ItemType.FishingPole, WeaponType.FishingRod, 0);
 			rod.fishTime = 5;
 			GameObject tip = Obj("Tip", new Vector3(0, 0, 3), rod.transform);
@@ -94,6 +88,97 @@ namespace Host
 			LootItem loot = g.AddComponent<LootItem>();
 			loot.whatToLoot = new[] { new CraftingIngredient { type = type, count = count } };
 			return loot;
+		}
+
+		static GameObject Bullet(string name, float energy) => Prefab(name, g =>
+		{
+			WGranade w = g.AddComponent<WGranade>();
+			w.isBullet = true;
+			w.delay = 5;
+			w.energy = energy;
+			w.postEffect = Prefab("Explosion", e => { });
+			w.explSnd = Prefab("ExplosionSound", e => e.AddComponent<AudioSource>());
+			g.AddComponent<Rigidbody>();
+			Box(g, new Vector3(0.3f, 0.3f, 0.3f), false);
+		});
+
+		/// <summary>A shooting bot (tag "bot"): it walks slowly toward the player and shoots with weak guns.</summary>
+		static void Bot(Dictionary<ItemType, GameObject> prefabs)
+		{
+			GameObject g = Obj("Bot", new Vector3(0, 1, 33));
+			g.tag = "bot";
+			Box(g, new Vector3(1, 2, 1), false);
+			g.AddComponent<Rigidbody>().isKinematic = true;
+			g.AddComponent<NavMeshAgent>().speed = 0.5f;
+			g.AddComponent<Player>().isBot = true;
+			ShootingBotController bot = g.AddComponent<ShootingBotController>();
+			WeaponController wc = g.AddComponent<WeaponController>();
+			wc.isBot = true;
+			wc.arm = Obj("Arm", new Vector3(0, 0.5f, 0), g.transform).transform;
+			wc.weapons = new Weapon[4];
+			for (int i = 0; i < 4; i++)
+			{
+				wc.weapons[i] = Weapon(wc.arm, "bot" + i, ItemType.None, WeaponType.Gun, 2);
+				wc.weapons[i].isBot = true;
+				wc.weapons[i].shootDelay = 0.3f;
+			}
+			bot.weapons = wc;
+			bot.weaponsMesh = new[] { 0, 1, 2, 3 }.Select(i => Obj("Mesh" + i, g.transform)).ToArray();
+			bot.animator = g.AddComponent<Animator>();
+			bot.animatorW = Obj("WeaponAnimator", g.transform).AddComponent<Animator>();
+			bot.meshObj = Obj("Body", g.transform).AddComponent<SkinnedMeshRenderer>();
+			bot.Shaders = new[] { new Material { name = "camo" }, new Material { name = "desert" } };
+			bot.coin = Prefab("BotCoin", c =>
+			{
+				Box(c, Vector3.one, true);
+				c.AddComponent<Coin>().addMoney = 50;
+			});
+			bot.BotRagDoll = Prefab("RagDoll", r => r.AddComponent<MaterialChanger>().meshObj = r.AddComponent<SkinnedMeshRenderer>());
+			bot.sndDeath = Prefab("BotDeathSound", d => d.AddComponent<AudioSource>());
+		}
+
+		/// <summary>A turret on a kinematic base (tag "tank"), with a range trigger, a sweeping head and a fire point facing back.</summary>
+		static void Turret()
+		{
+			GameObject g = Obj("Turret", new Vector3(-30, 1, -30));
+			g.tag = "tank";
+			g.AddComponent<Rigidbody>().isKinematic = true;
+			Box(g, new Vector3(2, 2, 2), false);
+			GameObject head = Obj("Head", new Vector3(0, 0.5f, 0), g.transform);
+			head.AddComponent<Rigidbody>().isKinematic = true;
+			head.AddComponent<rotateTurrel>().isActive = true;
+			GameObject point = Obj("FirePoint", head.transform);
+			point.transform.localRotation = Quaternion.Euler(0, 180, 0);
+			GameObject range = Obj("Range", g.transform);
+			Box(range, new Vector3(24, 4, 24), true);
+			fireturrel fire = range.AddComponent<fireturrel>();
+			fire.isActive = true;
+			fire.firepoint = point.transform;
+			fire.weaponGranade_force = 300;
+			fire.bulletPrefab = Bullet("TurretBullet", 5);
+		}
+
+		/// <summary>A helicopter (tag "Helic") that flies between three waypoints (tag "WP") and fires at the player.</summary>
+		static void Helicopter()
+		{
+			foreach (Vector3 p in new[] { new Vector3(40, 15, 40), new Vector3(-40, 15, 40), new Vector3(0, 15, -40) })
+			{
+				GameObject wp = Obj("WP", p);
+				wp.tag = "WP";
+				Box(wp, new Vector3(4, 4, 4), true);
+			}
+			GameObject g = Obj("Helicopter", new Vector3(40, 15, 0));
+			g.tag = "Helic";
+			g.AddComponent<Rigidbody>().useGravity = false;
+			Box(g, new Vector3(3, 2, 6), false);
+			g.AddComponent<helicmove>().isActive = true;
+			Obj("Rotor", new Vector3(0, 1.2f, 0), g.transform).AddComponent<rotateHelic>();
+			GameObject gun = Obj("Gun", g.transform);
+			Box(gun, new Vector3(30, 40, 30), true);
+			helicfire fire = gun.AddComponent<helicfire>();
+			fire.firepoint = Obj("FirePoint", new Vector3(0, -1, 0), gun.transform).transform;
+			fire.firepoint.localRotation = Quaternion.Euler(0, 180, 0);
+			fire.bulletPrefab = Bullet("HelicBullet", 5);
 		}
 
 		public static void Build(GameObject player, Transform cam, Dictionary<ItemType, GameObject> prefabs)
@@ -140,6 +225,15 @@ namespace Host
 			pack.addH = 100;
 			pack.player = player.GetComponent<Player>();
 			pack.pos = player.transform;
+
+			Bot(prefabs);
+			Turret();
+			Helicopter();
+			Boat boat = Obj("Boat", new Vector3(10, 0.5f, -20)).AddComponent<Boat>();
+			boat.gameObject.AddComponent<Rigidbody>();
+			Box(boat.gameObject, new Vector3(2, 1, 4), true);
+			boat.speed = 10;
+			boat.speedRot = 2;
 
 			GameObject weather = Obj("Rain");
 			Rain rain = weather.AddComponent<Rain>();
