@@ -59,16 +59,21 @@ namespace Host
 		static void Click(GameObject g, string method, string arg)
 		{
 			foreach (object target in g.GetComponents<Component>().Cast<object>().Append(g))
-			{
-				MethodInfo m = target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-					.FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-				if (m == null) continue;
-				object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
-				try { m.Invoke(target, args); }
-				catch (TargetInvocationException e) { Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace); }
-				return;
-			}
-			throw new MissingMethodException(g.name + " has no " + method);
+				foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+					.Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1)))
+				{
+					object[] args;
+					try { args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) }; }
+					catch (Exception e) when (e is InvalidCastException || e is ArgumentException || e is FormatException) { continue; }
+					try
+					{
+						object result = m.Invoke(target, args);
+						if (m.ReturnType != typeof(void)) Console.WriteLine(method + " returned " + Show(result));
+					}
+					catch (TargetInvocationException e) { Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace); }
+					return;
+				}
+			throw new MissingMethodException(g.name + " has no " + method + (arg == null ? "" : " taking " + arg));
 		}
 
 		static object Convert(string arg, Type type) =>
@@ -103,6 +108,8 @@ namespace Host
 			v is string s ? "\"" + s + "\""
 			: v is UnityEngine.Object o ? (o ? o.name : "null")
 			: v is System.Collections.IEnumerable e ? "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]"
+			: v != null && v.GetType().IsClass && v.GetType().IsSerializable
+				? "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + "=" + Show(f.GetValue(v)))) + "}"
 			: v == null ? "null" : v.ToString();
 	}
 }

@@ -58,9 +58,10 @@ namespace Host
 			{
 				g.AddComponent<Image>();
 				g.AddComponent<Button>();
-				g.AddComponent<InventoryItem>();
+				InventoryItem item = g.AddComponent<InventoryItem>();
 				Image(g.transform, "Image");
 				Text(g.transform, "Text");
+				Text(g.transform, "Name").gameObject.AddComponent<InventoryItemNameRes>().inv = item;
 			});
 			GameObject recipePrefab = Prefab("Recipe", g =>
 			{
@@ -69,6 +70,11 @@ namespace Host
 				g.AddComponent<RecipeItem>();
 				Text(g.transform, "Text");
 			});
+
+			// The recipe window starts before the controller closes the inventory, so its first opening lists recipes.
+			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas), typeof(CanvasScaler)).transform;
+			Transform craft = Ui(canvas, "Game/Inventory/newOne/BgrPlayerCraft").transform;
+			RecipesWindow recipes = craft.gameObject.AddComponent<RecipesWindow>();
 
 			// The controllers.
 			GameObject gcObj = Obj("GameController");
@@ -117,9 +123,8 @@ namespace Host
 			gc.weaponController = wc;
 
 			// The interface.
-			Transform canvas = Obj("Canvas", null, typeof(RectTransform), typeof(Canvas), typeof(CanvasScaler)).transform;
-			foreach (string path in Texts) Text(canvas, path, path.Split('/').Last());
-			foreach (string path in Phrases) { Text(canvas, path + "/Text", "..."); Ui(canvas, path, false); }
+			foreach (string path in Texts) Text(canvas, path);
+			foreach (string path in Phrases) { Text(canvas, path + "/Text"); Ui(canvas, path, false); }
 			Ui(canvas, "Intro", false);
 			Ui(canvas, "TutorialHints", false);
 			Ui(canvas, "Pause", false);
@@ -127,10 +132,10 @@ namespace Host
 			gc.tutor = canvas.Find("TutorialHints").gameObject;
 			gc.intro = canvas.Find("Intro").gameObject;
 			foreach (string path in new[] { "TextYouHaveDied", "TextT", "TextYouHaveDied (1)", "TextLevelTxt (3)" })
-				Text(canvas, "Win/" + path, path);
+				Text(canvas, "Win/" + path);
 			Ui(canvas, "Win", false);
 			foreach (string path in new[] { "TextYouHaveDied", "TextYouHaveDied/TextLevelTxt (2)", "btnGBNHZReward/Text", "ButtonTot/Image/TextN", "TextT" })
-				Text(canvas, "Lose/" + path, path);
+				Text(canvas, "Lose/" + path);
 			gc.textToNewLife = Text(canvas, "Lose/TextToNewLife");
 			gc.ScreenLose = Ui(canvas, "Lose", false);
 			GameObject joy = Ui(canvas, "Joystick");
@@ -199,8 +204,6 @@ namespace Host
 			}).ToArray();
 			gc.Head = slots[0]; gc.Body = slots[1]; gc.Lags = slots[2]; gc.Hands = slots[3]; gc.Steps = slots[4];
 
-			Transform craft = Ui(inventory, "newOne/BgrPlayerCraft").transform;
-			RecipesWindow recipes = craft.gameObject.AddComponent<RecipesWindow>();
 			recipes.recipeItemPrefab = recipePrefab;
 			recipes.recipesGridTrf = Ui(craft, "Recipes/Grid").transform;
 			Image[] tabs = System.Enum.GetNames(typeof(RecList)).Select(n => Image(craft, "Tabs/" + n, "tab")).ToArray();

@@ -185,7 +185,7 @@ namespace Host
 		{
 			Box(Obj("Ground", new Vector3(0, -0.5f, 0)), new Vector3(200, 1, 200), false);
 			Loot("Wood", ItemType.Wood, new Vector3(4, 0.5f, 0));
-			Loot("Stone", ItemType.Stone, new Vector3(-4, 0.5f, 0));
+			Loot("Stone", ItemType.Stone, new Vector3(-4, 0.5f, 0)).lootsCount = 2;
 			LootItem sea = Loot("Sea", ItemType.Bottle, new Vector3(0, 0.5f, -20));
 			sea.transform.localScale = new Vector3(20, 1, 10);
 			sea.gameObject.layer = LayerMask.NameToLayer("Water");
@@ -201,6 +201,7 @@ namespace Host
 			chest.whatToLoot = new[] { chest.whatToLoot[0], new CraftingIngredient { type = ItemType.Meat, count = 1 } };
 			chest.doDestroyObject = false;
 			chest.own = true;
+			Loot("Crate", ItemType.None, new Vector3(-12, 0.5f, 8)).doDestroyObject = false;
 
 			GameObject meat = Prefab("MeatLoot", g =>
 			{

@@ -72,6 +72,8 @@ public class Box_pack : InventoryPanel
 	/// </summary>
 	public void PootItem(ItemType type)
 	{
+		if (!itemsDictionary.ContainsKey(type))
+			return;
 		InventoryBackpackBox.Instance.UpdateItemCount(type, 1);
 		if (GameController.Instance.canloot) {
 			RemoveItem(type);

@@ -18,6 +18,18 @@ namespace Tests
 			Do(commands);
 		}
 
+		/// <summary>Survival started from the menu, the intro and the tutorial closed: the game running.</summary>
+		public static GameController Game(params string[] commands)
+		{
+			Start("click MenuManager LoadSurvival", "click GameController SwitchIntro false", "click GameController OpenTutor",
+				"click GameController OpenTutor", "click Canvas/TutorialHints SetActive false");
+			Do(commands);
+			return GameController.Instance;
+		}
+
+		public static int Held(ItemType type) =>
+			InventoryBackpack.Instance.itemsDictionary.TryGetValue(type, out InventoryItem item) ? item.count : 0;
+
 		public static void Do(params string[] commands)
 		{
 			foreach (string c in commands) Commands.Run(c);
