@@ -72,13 +72,22 @@ namespace Host
 			{
 				Box(g, new Vector3(2, 1, 2), false);
 				if (type == ItemType.BBed) Bed(g);
+				if (type == ItemType.Campfire) Fire(g);
 			});
 		}
 
 		static void Bed(GameObject g)
 		{
-			g.AddComponent<Sleeping>();
-			Box(Obj("SleepArea", g.transform), new Vector3(4, 2, 4), true);
+			GameObject area = Obj("SleepArea", g.transform);
+			Box(area, new Vector3(4, 2, 4), true);
+			area.AddComponent<Sleeping>();
+		}
+
+		static void Fire(GameObject g)
+		{
+			GameObject area = Obj("CookArea", g.transform);
+			Box(area, new Vector3(4, 2, 4), true);
+			area.AddComponent<Fireplace>();
 		}
 
 		static LootItem Loot(string name, ItemType type, Vector3 position, int count = 1)
@@ -217,7 +226,9 @@ namespace Host
 			animal.meatPrefab = meat;
 
 			Bed(Obj("Bed", new Vector3(-15, 0.5f, -5)));
-			Box(Obj("Campfire", new Vector3(-15, 0.5f, 5)), Vector3.one, false);
+			GameObject campfire = Obj("Campfire", new Vector3(-15, 0.5f, 5));
+			Box(campfire, Vector3.one, false);
+			Fire(campfire);
 
 			GameObject coin = Obj("Coin", new Vector3(3, 0.5f, 3));
 			Box(coin, Vector3.one, true);

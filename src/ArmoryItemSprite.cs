@@ -26,15 +26,15 @@ public class ArmoryItemSprite : MonoBehaviour
     /// </summary>
     public void Onclick()
     {
-        var item = ItemsSetup.Instance.itemsDictionary[Type];
-        ClothesStats clothes = item as ClothesStats;
-
         if (Type != ItemType.None)
         {
+            var item = ItemsSetup.Instance.itemsDictionary[Type];
+            ClothesStats clothes = item as ClothesStats;
             SlotImage.sprite = TempSprite;
             GameController.Instance.Slots.Remove(slot);
             GameController.Instance.LootTheItem(Type);
             GameController.Instance.playerData.ChangeMaxStats(-clothes.AddHealth, -clothes.AddEnergy, -clothes.AddWarm, -clothes.WarmCoaf);
+            Type = ItemType.None;
         }
     }
 }
