@@ -95,7 +95,7 @@ namespace Host
 
 		static void Inspect(GameObject g)
 		{
-			Console.WriteLine(Path(g.transform) + (g.activeSelf ? "" : " (inactive)") + " tag " + g.tag + " at " + g.transform.position);
+			Console.WriteLine(Path(g.transform) + (g.activeSelf ? "" : " (inactive)") + " tag " + g.tag + " at " + g.transform.position + " scale " + g.transform.localScale);
 			foreach (Component c in g.GetComponents<Component>().Where(c => !(c is Transform)))
 			{
 				Console.WriteLine("  " + c.GetType().Name);
