@@ -145,8 +145,8 @@ namespace Host
 			gc.joystickImage = Image(joy.transform, "Knob", "knob");
 
 			Transform game = Ui(canvas, "Game").transform;
-			gc.ScreenGameGUI = game.gameObject;
 			Transform playing = Ui(game, "PlayingPanel").transform;
+			gc.ScreenGameGUI = playing.gameObject;
 			gc.plaingpanel = playing.gameObject;
 			wc.playingPanel = playing.gameObject;
 			gc.btnCreator = Ui(playing, "btnCreator");
@@ -157,7 +157,7 @@ namespace Host
 			gc.btnSleep = Ui(playing, "btnSleep", false);
 			gc.CookButton = Ui(playing, "btnCook", false);
 			gc.lootJournal = Text(playing, "LootJournal").gameObject.AddComponent<LootJournal>();
-			Image(playing, "btnBoat", "boat").gameObject.AddComponent<BoatBtn>();
+			Image(game, "btnBoat", "boat").gameObject.AddComponent<BoatBtn>();
 			Text weaponStats = Text(playing, "WeaponStats");
 			saver.savearea = Ui(playing, "savearea", false);
 			saver.savetext = playing.Find("savearea/GameObject").GetComponent<Text>();
