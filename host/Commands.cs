@@ -77,7 +77,7 @@ namespace Host
 		}
 
 		static object Convert(string arg, Type type) =>
-			type.IsEnum ? Enum.Parse(type, arg)
+			type.IsEnum ? (char.IsLetter(arg[0]) ? Enum.Parse(type, arg) : throw new ArgumentException(arg + " is no " + type.Name))
 			: type == typeof(string) ? arg
 			: System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 

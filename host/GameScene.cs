@@ -101,7 +101,7 @@ namespace Host
 			// The player.
 			GameObject player = Obj("FPSController", new Vector3(0, 1, 0));
 			player.tag = "Player";
-			player.AddComponent<Rigidbody>();
+			player.AddComponent<Rigidbody>().isKinematic = true;
 			player.AddComponent<CharacterController>();
 			player.AddComponent<FirstPersonController>();
 			player.AddComponent<AudioSource>();

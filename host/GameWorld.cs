@@ -10,7 +10,7 @@ namespace Host
 	{
 		static Weapon Weapon(Transform arm, string name, ItemType item, WeaponType type, int damage)
 		{
-			GameObject g = Obj("w" + arm.childCount, new Vector3(0.3f, -0.2f, 0.5f), arm);
+			GameObject g = Obj("w" + arm.childCount, new Vector3(0, -0.2f, 0.5f), arm);
 			Weapon w = g.AddComponent<Weapon>();
 			w.weaponName = name;
 			w.itemType = item;
@@ -48,8 +48,7 @@ namespace Host
 			flare.bulletsMagSize = 3;
 			flare.shootDelay = 0.5f;
 			Weapon grenade = Weapon(arm, "手榴弹", ItemType.None, WeaponType.Grenade, 0);
-			grenade.weaponGranade_force = 300;
-			grenade.weaponGranade_forceH = 100;
+			grenade.weaponGranade_force = 50;
 			grenade.bulletPrefab = Bullet("Grenade", 10);
 			grenade.bulletPrefab.GetComponent<WGranade>().isBullet = false;
 			grenade.bulletPrefab.GetComponent<WGranade>().delay = 3;
@@ -116,7 +115,7 @@ namespace Host
 		{
 			GameObject g = Obj("Bot", new Vector3(0, 1, 33));
 			g.tag = "bot";
-			Box(g, new Vector3(1, 2, 1), false);
+			Box(g, new Vector3(1.5f, 2.5f, 1.5f), false);
 			g.AddComponent<Rigidbody>().isKinematic = true;
 			g.AddComponent<NavMeshAgent>().speed = 0.5f;
 			g.AddComponent<Player>().isBot = true;
@@ -159,7 +158,7 @@ namespace Host
 			GameObject point = Obj("FirePoint", head.transform);
 			point.transform.localRotation = Quaternion.Euler(0, 180, 0);
 			GameObject range = Obj("Range", g.transform);
-			Box(range, new Vector3(24, 4, 24), true);
+			Box(range, new Vector3(40, 4, 40), true);
 			fireturrel fire = range.AddComponent<fireturrel>();
 			fire.isActive = true;
 			fire.firepoint = point.transform;
@@ -176,6 +175,7 @@ namespace Host
 				wp.tag = "WP";
 				Box(wp, new Vector3(4, 4, 4), true);
 			}
+			Resources.Register("Fx_fire", Prefab("Fx_fire", f => f.AddComponent<ParticleSystem>()));
 			GameObject g = Obj("Helicopter", new Vector3(40, 15, 0));
 			g.tag = "Helic";
 			g.AddComponent<Rigidbody>().useGravity = false;
@@ -217,10 +217,11 @@ namespace Host
 				Box(g, Vector3.one, true);
 				g.AddComponent<LootItem>().whatToLoot = new[] { new CraftingIngredient { type = ItemType.Meat, count = 1 } };
 			});
-			GameObject deer = Obj("Deer", new Vector3(15, 0.5f, 15));
+			GameObject deer = Obj("Deer", new Vector3(15, 1, 15));
 			deer.tag = "Animal";
-			Box(deer, Vector3.one, false);
+			Box(deer, new Vector3(1.5f, 2, 1.5f), false);
 			deer.AddComponent<Rigidbody>().isKinematic = true;
+			deer.AddComponent<Player>();
 			BotController animal = deer.AddComponent<BotController>();
 			animal.health = 30;
 			animal.meatPrefab = meat;

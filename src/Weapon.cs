@@ -171,8 +171,8 @@ public class Weapon : MonoBehaviour
                 canFire = true;
             }
         }
-        //bot action
-        if (isBot)
+        //bot action, and a thrown grenade
+        if (isBot || weaponType == WeaponType.Grenade)
         {
             canFire = false;
             //sound
@@ -317,6 +317,7 @@ public class Weapon : MonoBehaviour
                 }
 
                 bowPullTimer = bowPullTime;
+                fishTimer = fishTime;
                 fishing.tipCollider.enabled = true;
             }
         }

@@ -214,6 +214,8 @@ public class WeaponController : MonoBehaviour
         if (other.tag == "Animal")
         {
             BotController botController = other.GetComponent<BotController>();
+            if (isAttacking)
+                botController.GetHit(weapons[currentWeaponId].damage);
         }
         else if (other.tag == "Loot")
         {

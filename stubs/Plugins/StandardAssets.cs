@@ -1,5 +1,6 @@
 // Stand-ins for Unity's Standard Assets: the virtual joystick axes (set by the host) and the
-// first-person controller, which walks its CharacterController by the "Horizontal" and "Vertical" axes.
+// first-person controller, which walks by the "Horizontal" and "Vertical" axes; its CharacterController
+// and a kinematic Rigidbody report the walking velocity.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -35,6 +36,8 @@ namespace UnityStandardAssets.Characters.FirstPerson
 			Vector3 move = transform.forward * CrossPlatformInputManager.GetAxis("Vertical") + transform.right * CrossPlatformInputManager.GetAxis("Horizontal");
 			move.y = 0f;
 			m_CharacterController.velocity = move * m_WalkSpeed;
+			Rigidbody body = GetComponent<Rigidbody>();
+			if (body != null && body.isKinematic) body.velocity = m_CharacterController.velocity;
 			transform.position += m_CharacterController.velocity * Time.deltaTime;
 		}
 	}
