@@ -178,7 +178,9 @@ namespace Host
 			Resources.Register("Fx_fire", Prefab("Fx_fire", f => f.AddComponent<ParticleSystem>()));
 			GameObject g = Obj("Helicopter", new Vector3(40, 15, 0));
 			g.tag = "Helic";
-			g.AddComponent<Rigidbody>().useGravity = false;
+			Rigidbody body = g.AddComponent<Rigidbody>();
+			body.useGravity = false;
+			body.drag = 1;
 			Box(g, new Vector3(3, 2, 6), false);
 			g.AddComponent<helicmove>().isActive = true;
 			Obj("Rotor", new Vector3(0, 1.2f, 0), g.transform).AddComponent<rotateHelic>();
@@ -243,7 +245,7 @@ namespace Host
 			Turret();
 			Helicopter();
 			Boat boat = Obj("Boat", new Vector3(10, 0.5f, -20)).AddComponent<Boat>();
-			boat.gameObject.AddComponent<Rigidbody>();
+			boat.gameObject.AddComponent<Rigidbody>().drag = 1;
 			Box(boat.gameObject, new Vector3(2, 1, 4), true);
 			boat.speed = 10;
 			boat.speedRot = 2;

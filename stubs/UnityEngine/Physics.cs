@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, kept plain: colliders are world boxes (position + center, size
 // times scale, no rotation); rays skip a collider that holds their origin; each fixed step moves
-// non-kinematic rigidbodies by their velocity and sends trigger and collision messages.
+// non-kinematic rigidbodies by their velocity, slowed by their drag, and sends trigger and collision messages.
 // No gravity, no bounce.
 using System;
 using System.Collections.Generic;
@@ -82,6 +82,7 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
 		public float mass = 1f;
+		public float drag;
 		public bool isKinematic;
 		public bool useGravity = true;
 		public RigidbodyInterpolation interpolation;
@@ -171,6 +172,7 @@ namespace UnityEngine
 				if (rb.isKinematic) continue;
 				ConstantForce cf = rb.GetComponent<ConstantForce>();
 				if (cf != null && cf.enabled) rb.AddForce(cf.force + rb.transform.rotation * cf.relativeForce);
+				rb.velocity *= Mathf.Clamp01(1f - rb.drag * dt);
 				rb.transform.position += rb.velocity * dt;
 				if (rb.angularVelocity.sqrMagnitude > 0f)
 					rb.transform.rotation = Quaternion.Euler(rb.angularVelocity * dt * Mathf.Rad2Deg) * rb.transform.rotation;
