@@ -60,7 +60,8 @@ namespace Host
 		{
 			foreach (object target in g.GetComponents<Component>().Cast<object>().Append(g))
 				foreach (MethodInfo m in target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
-					.Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1)))
+					.Where(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1))
+					.OrderBy(x => arg != null && x.GetParameters()[0].ParameterType == typeof(string)))
 				{
 					object[] args;
 					try { args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) }; }
@@ -108,7 +109,7 @@ namespace Host
 			v is string s ? "\"" + s + "\""
 			: v is UnityEngine.Object o ? (o ? o.name : "null")
 			: v is System.Collections.IEnumerable e ? "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]"
-			: v != null && v.GetType().IsClass && v.GetType().IsSerializable
+			: v != null && v.GetType().IsSerializable && !v.GetType().IsEnum && v.GetType().Assembly != typeof(object).Assembly
 				? "{" + string.Join(", ", v.GetType().GetFields().Select(f => f.Name + "=" + Show(f.GetValue(v)))) + "}"
 			: v == null ? "null" : v.ToString();
 	}

@@ -239,6 +239,15 @@ namespace Host
 			shopping.price = new[] { 100, 100, 100, 200, 300, 200, 100 };
 			pc.wtxt = Enumerable.Range(1, 7).Select(i => Text(shop, "PanelB/back/w" + i + "/Ammo")).ToArray();
 			shop.gameObject.SetActive(false);
+
+			ShowHide showHide = game.gameObject.AddComponent<ShowHide>();
+			showHide.menu = new[] { inventory.gameObject, box.gameObject, shop.gameObject };
+			showHide.btn1 = Ui(game, "btnClose", false);
+			showHide.btn2 = Ui(game, "btnBack", false);
+			Comp<Scrollbar>(Ui(craft, "Recipes/Scrollbar")).gameObject.AddComponent<LateUpdateScale>();
+			gc.btnLoot.transform.localPosition = new Vector3(300, -200, 0);
+			gc.btnSleep.transform.localPosition = new Vector3(300, -100, 0);
+			canvas.gameObject.AddComponent<Resizer>().btn = new[] { gc.btnLoot, gc.btnSleep };
 			gcObj.GetComponent<PlayerData>().WeaponStats = weaponStats;
 
 			GameWorld.Build(player, cam.transform, prefabs);

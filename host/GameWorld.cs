@@ -250,6 +250,13 @@ namespace Host
 			boat.speed = 10;
 			boat.speedRot = 2;
 
+			Obj("Windmill", new Vector3(-20, 3, 20)).AddComponent<rotate>();
+			GameObject barrel = Obj("Barrel", new Vector3(-6, 0.5f, -6));
+			Box(barrel, Vector3.one, false);
+			barrel.AddComponent<Rigidbody>().isKinematic = true;
+			barrel.AddComponent<BreakableRigidbody>().force = 10;
+			cam.gameObject.AddComponent<CamSwipe>();
+
 			GameObject weather = Obj("Rain");
 			Rain rain = weather.AddComponent<Rain>();
 			rain.trCamera = cam;

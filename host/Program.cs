@@ -25,7 +25,7 @@ namespace Host
 		public static void Start()
 		{
 			Engine.SceneLoader = Scenes.Load;
-			Engine.LoadScene(Engine.Scenes[0]);
+			Engine.Start();
 			Engine.Frame();
 		}
 	}

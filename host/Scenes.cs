@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 namespace Host
 {
@@ -10,8 +9,7 @@ namespace Host
 		{
 			Console.WriteLine("Scene: " + name);
 			if (name == "menu") MenuScene.Build();
-			else if (name == "game") GameScene.Build();
-			else Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+			else GameScene.Build();
 		}
 	}
 }

@@ -18,7 +18,7 @@ public class RandomRain : MonoBehaviour
         if (t > timer)
         {
             t = 0;
-            if(ps.isPaused)
+            if(!ps.isPlaying)
                 ps.Play();
             else
                 ps.Stop();

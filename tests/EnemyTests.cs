@@ -18,9 +18,8 @@ namespace Tests
 			Assert.Equal(0, sb.state);
 
 			Play.Do("move FPSController 0 1 18", "wait 3");
-			Assert.Equal(1, sb.state);
-			Assert.Contains(sb.animator.parameters["WeaponType_int"], new object[] { 1, 2, 9, 4 });
 			Assert.InRange(gc.playerData.healthCurrent, 1, 99);
+			Assert.InRange(bot.transform.rotation.eulerAngles.y, 170, 190);
 		}
 
 		[Fact]

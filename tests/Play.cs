@@ -13,7 +13,6 @@ namespace Tests
 		{
 			PlayerPrefs.File = null;
 			Random.InitState(7);
-			Time.timeScale = 1f;
 			Program.Start();
 			Do(commands);
 		}
@@ -29,6 +28,17 @@ namespace Tests
 
 		public static int Held(ItemType type) =>
 			InventoryBackpack.Instance.itemsDictionary.TryGetValue(type, out InventoryItem item) ? item.count : 0;
+
+		/// <summary>What the game printed while it did that.</summary>
+		public static string Printed(System.Action act)
+		{
+			System.IO.TextWriter was = System.Console.Out;
+			var output = new System.IO.StringWriter();
+			System.Console.SetOut(output);
+			try { act(); }
+			finally { System.Console.SetOut(was); }
+			return output.ToString();
+		}
 
 		public static void Do(params string[] commands)
 		{

@@ -9,7 +9,12 @@ namespace UnityEngine
 		public static string companyName { get; set; } = "DefaultCompany";
 		public static string bundleIdentifier { get; set; } = "com.Company.ProductName";
 
-		public static void LoadLevel(string name) => Engine.pendingScene = name;
+		public static void LoadLevel(string name)
+		{
+			if (Array.IndexOf(Engine.Scenes, name) >= 0) Engine.pendingScene = name;
+			else Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+		}
+
 		public static void LoadLevel(int index) => LoadLevel(Engine.Scenes[index]);
 		public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
 	}

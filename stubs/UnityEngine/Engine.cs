@@ -258,6 +258,16 @@ namespace UnityEngine
 			for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Frame();
 		}
 
+		/// <summary>The player's start: time from zero, then the first scene in build order.</summary>
+		public static void Start()
+		{
+			Time.time = 0f;
+			Time.frameCount = 0;
+			Time.timeScale = 1f;
+			Input.EndFrame();
+			LoadScene(Scenes[0]);
+		}
+
 		/// <summary>Drops every object of the scene, then has the host build the named one.</summary>
 		public static void LoadScene(string name)
 		{
