@@ -1,16 +1,12 @@
 // Stand-ins for Unity's UnityEngine.EventSystems: the pointer event and the drop handler interface.
 namespace UnityEngine.EventSystems
 {
-	public interface IEventSystemHandler { }
-
-	public interface IDropHandler : IEventSystemHandler
+	public interface IDropHandler
 	{
 		void OnDrop(PointerEventData eventData);
 	}
 
 	public class PointerEventData
 	{
-		public GameObject pointerDrag;
-		public Vector2 position;
 	}
 }

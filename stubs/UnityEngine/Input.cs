@@ -9,7 +9,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -21,7 +20,6 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		public static Touch[] touches => frameTouches.ToArray();
-		public static int touchCount => frameTouches.Count;
 
 		/// <summary>The host: a key goes down in the next frame.</summary>
 		public static void PressKey(KeyCode key) => down.Add(key);

@@ -13,12 +13,10 @@ namespace UnityEngine
 		public static int Abs(int i) => Math.Abs(i);
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Sin(float f) => (float)Math.Sin(f);
-		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Min(float a, float b) => Math.Min(a, b);
 		public static float Max(float a, float b) => Math.Max(a, b);
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => Clamp(v, 0f, 1f);
-		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	}
 }

@@ -14,8 +14,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName) =>
 			StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName, 0).Invoke(this, null));
 
-		public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
-
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.invokes.Add(new Engine.Invoke { owner = this, method = Engine.FindMethod(GetType(), methodName, 0), next = Time.time + time, rate = repeatRate });
 

@@ -1,5 +1,5 @@
 // Stand-ins for Unity's plain components: sound (Play prints the clip), the Animator (keeps its
-// parameters and state), particles (playing, paused or stopped), renderers and cameras.
+// parameters and state), particles (playing or stopped), renderers and cameras.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,12 +31,9 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public bool isPaused { get; private set; }
-		public bool isStopped => !isPlaying && !isPaused;
 
-		public void Play() { isPlaying = true; isPaused = false; }
-		public void Pause() { isPlaying = false; isPaused = true; }
-		public void Stop() { isPlaying = false; isPaused = false; }
+		public void Play() => isPlaying = true;
+		public void Stop() => isPlaying = false;
 	}
 
 	public class Renderer : Component

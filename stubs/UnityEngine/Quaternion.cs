@@ -38,7 +38,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
 			}
-			set { this = Euler(value); }
 		}
 
 		static float Wrap(float a)
@@ -80,8 +79,6 @@ namespace UnityEngine
 			}
 			return q;
 		}
-
-		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,

@@ -63,8 +63,7 @@ namespace UnityEngine
 			set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
 		}
 
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;
