@@ -47,7 +47,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message on a script if it has one; an exception is logged, as Unity does, and play goes on.</summary>
-		public static object Send(MonoBehaviour mb, string message, params object[] args)
+		internal static object Send(MonoBehaviour mb, string message, params object[] args)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), message, args.Length);
 			if (m == null) return null;
