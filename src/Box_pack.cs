@@ -44,17 +44,7 @@ public class Box_pack : InventoryPanel
 	/// </summary>
 	public override void RemoveItem(ItemType type)
 	{
-		if (itemsDictionary.ContainsKey(type)) {
-			InventoryItem item = itemsDictionary[type];
-			if (item.count > 1) {
-				item.count--;
-			}
-			else {
-				itemsDictionary.Remove(type);
-				items.Remove(item);
-				Destroy(item.gameObject);
-			}
-		}
+		TakeOne(type);
 		CurrentSize = itemsDictionary.Count;
 	}
 
@@ -63,7 +53,7 @@ public class Box_pack : InventoryPanel
 	/// </summary>
 	public void RemoveItem(ItemType type, bool a)
 	{
-		base.RemoveItem(type);
+		RemoveStack(type);
 		CurrentSize = itemsDictionary.Count;
 	}
 

@@ -23,18 +23,8 @@ public class InventoryBackpack : InventoryPanel
 	/// </summary>
 	public override void RemoveItem(ItemType type)
 	{
-		if (itemsDictionary.ContainsKey(type)) {
-			InventoryItem item = itemsDictionary[type];
-			if (item.count > 1) {
-				item.count--;
-			}
-			else {
-				itemsDictionary.Remove(type);
-				items.Remove(item);
-				Destroy(item.gameObject);
-				GameController.Instance.playerData.InventorySize--;
-			}
-		}
+		if (TakeOne(type))
+			GameController.Instance.playerData.InventorySize--;
 	}
 
 	/// <summary>
@@ -44,7 +34,7 @@ public class InventoryBackpack : InventoryPanel
 	{
 		if (itemsDictionary.ContainsKey(type)) {
 			if (count <= 0) {
-				base.RemoveItem(type);
+				RemoveStack(type);
 			}
 			else {
 				itemsDictionary[type].count = count;

@@ -61,11 +61,32 @@ public abstract class InventoryPanel : MonoBehaviour, IDropHandler
 	/// </summary>
 	public virtual void RemoveItem(ItemType type)
 	{
-		if (itemsDictionary.ContainsKey(type)) {
-			InventoryItem item = itemsDictionary[type];
-			itemsDictionary.Remove(type);
-			items.Remove(item);
-			Destroy(item.gameObject);
+		RemoveStack(type);
+	}
+
+	/// <summary>
+	/// Removes the whole stack; false when there was none.
+	/// </summary>
+	protected bool RemoveStack(ItemType type)
+	{
+		if (!itemsDictionary.ContainsKey(type))
+			return false;
+		InventoryItem item = itemsDictionary[type];
+		itemsDictionary.Remove(type);
+		items.Remove(item);
+		Destroy(item.gameObject);
+		return true;
+	}
+
+	/// <summary>
+	/// Takes one from the stack; true when that was the last one and the entry is gone.
+	/// </summary>
+	protected bool TakeOne(ItemType type)
+	{
+		if (itemsDictionary.ContainsKey(type) && itemsDictionary[type].count > 1) {
+			itemsDictionary[type].count--;
+			return false;
 		}
+		return RemoveStack(type);
 	}
 }
