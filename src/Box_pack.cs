@@ -67,6 +67,9 @@ public class Box_pack : InventoryPanel
 		InventoryBackpackBox.Instance.UpdateItemCount(type, 1);
 		if (GameController.Instance.canloot) {
 			RemoveItem(type);
+			InventoryHotPanel.Instance.UpdateItemCount(type, InventoryBackpack.Instance.itemsDictionary[type].count);
+			RecipeDetails.Instance.UpdateCount();
+			RecipesWindow.Instance.UpdateAvailability();
 		}
 	}
 }

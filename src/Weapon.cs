@@ -398,7 +398,7 @@ public class Weapon : MonoBehaviour
         {
             // One ammo item is removed from the backpack per reload, matching the decrement of
             // bulletsMag.
-            InventoryBackpack.Instance.RemoveItem(ItemsSetup.Instance.itemsDictionary[itemType].bullettype);
+            GameController.Instance.ConsumeItem(ItemsSetup.Instance.itemsDictionary[itemType].bullettype);
             bulletsMag--;
             canFire = true;
             bulletsInMag = bulletsMagSize;

@@ -145,11 +145,9 @@ public class WeaponController : MonoBehaviour
         {
             weapons[i].bulletsMag = 0;
         }
-        // Checks the current weapon, not weapon i, so during a switch this refers to the weapon
-        // being left.
-        if (weapons[currentWeaponId].bulletsInMag == 0)
+        if (weapons[i].bulletsInMag == 0)
         {
-            weapons[currentWeaponId].WeaponRechargeNow();
+            weapons[i].WeaponRechargeNow();
         }
     }
 

@@ -17,7 +17,8 @@ namespace Tests
 			Assert.Equal(3, wc.currentWeaponId);
 			Assert.True(W(3).isActive);
 			Assert.False(W(0).isActive);
-			Assert.Equal(2, W(3).bulletsMag);
+			Assert.Equal(1, W(3).bulletsInMag);
+			Assert.Equal(1, W(3).bulletsMag);
 			Assert.True(gc.playerData.WeaponStats.enabled);
 			Assert.Equal(ItemType.Bow, gc.playerData.typeofitem);
 			Assert.Equal(3, gc.playerData.numberofweapon);
@@ -62,7 +63,7 @@ namespace Tests
 		public void GunShotsHurtABotRaiseAggressionAndReloadFromTheBackpack()
 		{
 			GameController gc = Play.Game("click GameController LootTheItem Flint", "click GameController LootTheItem Oil", "click GameController LootTheItem Oil",
-				"click GameController Equip Flint", "click GameController Equip Flint");
+				"click GameController Equip Flint");
 			Assert.Equal(3, W(4).bulletsInMag);
 			Assert.Equal(1, W(4).bulletsMag);
 
@@ -73,7 +74,7 @@ namespace Tests
 			Play.Do("wait 1");
 			Assert.Equal(3, W(4).bulletsInMag);
 			Assert.Equal(0, W(4).bulletsMag);
-			Assert.Equal(1, Play.Held(ItemType.Oil));
+			Assert.Equal(1, InventoryHotPanel.Instance.itemsDictionary[ItemType.Oil].count);
 
 			Play.Do("click FPSController SetFire true", "wait 4", "click FPSController SetFire false");
 			Assert.Equal(0, W(4).bulletsInMag);
@@ -90,7 +91,7 @@ namespace Tests
 		public void AFlareShotLightsWhereItHits()
 		{
 			GameController gc = Play.Game("click GameController LootTheItem Flint", "click GameController LootTheItem Oil",
-				"click GameController Equip Flint", "click GameController Equip Flint", "move FPSController -30 1 -40", "wait 0.1",
+				"click GameController Equip Flint", "move FPSController -30 1 -40", "wait 0.1",
 				"click FPSController SetFire true", "wait 0.05");
 			GameObject fire = gc.weaponController.fireFlare;
 			Assert.True(fire.activeSelf);
@@ -103,7 +104,7 @@ namespace Tests
 		public void ABowNocksPullsAndShootsAnArrowThatSticksThenGoes()
 		{
 			Play.Game("click GameController LootTheItem Bow", "click GameController LootTheItem Arrow", "click GameController LootTheItem Arrow",
-				"click GameController Equip Bow", "click FPSController/FirstPersonCharacter/Arm/w3 WeaponRechargeNow",
+				"click GameController Equip Bow",
 				"move FPSController 15 1 5", "wait 0.1", "click FPSController SetFire true", "wait 0.1");
 			Assert.NotNull(W(3).arrow);
 			Assert.False(W(3).bowIsPulled);

@@ -83,8 +83,9 @@ namespace Tests
 			Assert.Equal(2, Box_pack.Instance.itemsDictionary[ItemType.Iron].count);
 			Assert.Equal(new[] { ItemType.Wood }, InventoryBackpackBox.Instance.itemsDictionary.Keys.ToArray());
 
-			Play.Do("click \"Canvas/Game/BoxPanel/Scroll View (2)\" PootItem Iron");
+			Play.Do("click \"Canvas/Game/BoxPanel/Scroll View (2)/Grid/络铁Item(Clone)\" ItemClick");
 			Assert.Equal(1, Play.Held(ItemType.Iron));
+			Assert.Equal(1, InventoryHotPanel.Instance.itemsDictionary[ItemType.Iron].count);
 			Assert.Equal(1, Box_pack.Instance.itemsDictionary[ItemType.Iron].count);
 
 			Play.Do("click GameController poot2backpack", "click FPSController CloseInventory");
@@ -94,6 +95,21 @@ namespace Tests
 			Play.Do("move FPSController 0 1 0", "wait 0.1", "move FPSController -8 1 8", "wait 0.1", "click GameController LootTheItem");
 			Assert.Equal(1, Box_pack.Instance.itemsDictionary[ItemType.Iron].count);
 			Assert.Equal(1, Box_pack.Instance.itemsDictionary[ItemType.Meat].count);
+		}
+
+		[Fact]
+		public void TappingAHeldFoodEatsItAndTappingPlainLootDoesNothing()
+		{
+			GameController gc = Play.Game("move FPSController -8 1 8", "wait 0.1", "click GameController LootTheItem",
+				"click GameController poot2backpack", "click FPSController CloseInventory",
+				"click GameController LootTheItem Meat", "click GameController LootTheItem Wood");
+			gc.playerData.foodCurrent = 50;
+
+			Play.Do("click \"Canvas/Game/PlayingPanel/HotPanel/Grid/肉Item(Clone)\" ItemClick",
+				"click \"Canvas/Game/PlayingPanel/HotPanel/Grid/木材Item(Clone)\" ItemClick");
+			Assert.Equal(0, Play.Held(ItemType.Meat));
+			Assert.Equal(60, gc.playerData.foodCurrent, 1);
+			Assert.Equal(1, Play.Held(ItemType.Wood));
 		}
 
 		[Fact]
