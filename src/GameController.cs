@@ -309,11 +309,13 @@ public class GameController : MonoBehaviour
 			SaveItem(item);
 		}
 
-		// Only occupied slots are written. Keys for slots emptied since an earlier save stay in
-		// PlayerPrefs.
-		foreach(Slot sl in Slots.Keys)
+		// An empty slot's key is deleted, so clothes taken off don't come back on load.
+		foreach(Slot sl in System.Enum.GetValues(typeof(Slot)))
 		{
-			PlayerPrefs.SetString(sl.ToString(), Slots[sl].ToString());
+			if (Slots.ContainsKey(sl))
+				PlayerPrefs.SetString(sl.ToString(), Slots[sl].ToString());
+			else
+				PlayerPrefs.DeleteKey(sl.ToString());
 		}
 
 		Debug.Log ("<color=green>SaveAllItems Ok...</color>");
@@ -861,7 +863,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	public void SwitchIntro(bool on)
 	{
-		SetPause (!on);
+		SetPause (on);
 
 		ScreenGameGUI.SetActive(!on);
 		intro.SetActive(on);

@@ -22,9 +22,9 @@ public class HealthPack : MonoBehaviour {
 	{
 		GameObject.Find("sndHealthPack").GetComponent<AudioSource>().Play();
 		player.health+=addH;
-		// Health is capped at 1000 after the pack is added.
-		if(player.health>1000)
-			player.health = 1000;
+		// Health is capped at the player's starting health after the pack is added.
+		if(player.health>10000)
+			player.health = 10000;
 		Destroy(gameObject);
 	}
 }

@@ -83,6 +83,7 @@ public class MenuManager : MonoBehaviour {
 	}
 	
 	public void HidePanel(RectTransform panelRect) {
+		panelRect.anchoredPosition = new Vector2(Screen.width * 2, 0f);
 	}
 	
 	public void LoadLevel(int levelID) {

@@ -110,14 +110,19 @@ public class PlayerController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Win shows the same screen as Lose and also freezes time.
+	/// Win shows the win screen, marks the mission won, opens the next level in the menu (survival
+	/// is level 10) and freezes time.
 	/// </summary>
 	public void Win()
 	{
 		isActive = false;
 		
 		Debug.LogWarning("YOU WIN!");
-		GameController.Instance.ScreenLose.SetActive(true);
+		GameController.Instance.ScreenWin.SetActive(true);
+		MissionCheck.Instance.Win = true;
+		int level = PlayerPrefs.GetInt("LevelCurrent");
+		if (level < 10 && level > PlayerPrefs.GetInt("LevelEnded"))
+			PlayerPrefs.SetInt("LevelEnded", level);
 		GameController.Instance.HideJOY();
 		Time.timeScale = 0f;
 	}

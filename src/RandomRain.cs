@@ -22,6 +22,7 @@ public class RandomRain : MonoBehaviour
                 ps.Play();
             else
                 ps.Stop();
+            rain.on = ps.isPlaying;
             // The next interval is 20–60 s while rain.on is set, otherwise 60–240 s.
             if (rain.on)
                 timer = UnityEngine.Random.Range(20f, 60f);

@@ -79,6 +79,7 @@ public class ShootingBotController : MonoBehaviour {
 						if(hit.collider.tag=="Player")
 						{
 							state = 1;
+							GameController.Instance.aggroCount++;
 						}	
 					}
 				}
@@ -154,6 +155,7 @@ public class ShootingBotController : MonoBehaviour {
 					{
 						animator.SetFloat("Speed_f",0.6f);
 						state = 0;
+						GameController.Instance.aggroCount--;
 						agent.Resume();
 					}
 				}
@@ -175,6 +177,8 @@ public class ShootingBotController : MonoBehaviour {
 				if(Vector3.Distance(player.position, transform.position)>35f)
 				{
 					GameObject.Find("GameController").GetComponent<GameController>().botNum--;
+					if(state==1)
+						GameController.Instance.aggroCount--;
 					Destroy(gameObject);
 				}
 			}
@@ -200,6 +204,8 @@ public class ShootingBotController : MonoBehaviour {
 		// botNum is lowered before isActive is cleared, and the Update check on isActive keeps it
 		// from being lowered twice.
 		GameObject.Find("GameController").GetComponent<GameController>().botNum--;
+		if(state==1)
+			GameController.Instance.aggroCount--;
 		isActive = false;
 		// DeathAction drops a coin 0.5 units above the bot; Destroy only takes effect at the end
 		// of the frame, so the ragdoll code after it still runs.

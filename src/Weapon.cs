@@ -442,6 +442,7 @@ public class Weapon : MonoBehaviour
                     if (wp.isAttacking)
                     {
                         wp.isAttacking = false;
+                        wp.SwitchMeleeTrigger(false);
                         swingDone = true;
                     }
                 }

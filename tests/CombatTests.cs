@@ -42,9 +42,13 @@ namespace Tests
 			Assert.Equal(95, gc.playerData.energyCurrent);
 
 			gc.playerData.energyCurrent = 4;
-			Play.Do("wait 1.1", "move FPSController 15 1 10", "wait 0.1", "move FPSController 15 1 13", "wait 0.1", "click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
+			Play.Do("wait 1.1", "click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
 			Assert.Equal(10, deer.health);
 			Assert.Equal(4, gc.playerData.energyCurrent);
+
+			gc.playerData.energyCurrent = 50;
+			Play.Do("click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false", "wait 0.2");
+			Assert.Null(GameObject.Find("Deer"));
 		}
 
 		[Fact]
@@ -202,12 +206,18 @@ namespace Tests
 		[Fact]
 		public void AggressionRaisesThePoliceStatusAndHidingLetsItFall()
 		{
-			GameController gc = Play.Game();
+			GameController gc = Play.Game("move FPSController 0 1 18", "wait 1");
+			Assert.Equal(1, gc.aggroCount);
 			gc.agression = 25;
 			Play.Do("wait 0.02");
 			Assert.Equal(1, gc.status);
 			Play.Do("wait 0.1");
 			Assert.Equal(3, gc.status);
+			Assert.False(gc.hide);
+
+			GameObject.Find("Bot").GetComponent<Player>().health = 0;
+			Play.Do("wait 0.1");
+			Assert.Equal(0, gc.aggroCount);
 			Assert.True(gc.hide);
 
 			Play.Do("wait 15");

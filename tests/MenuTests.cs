@@ -24,6 +24,8 @@ namespace Tests
 			Assert.Equal(2, menu.playerInfo.LevelEnded);
 			Assert.Equal(40, menu.playerInfo.Score);
 			Assert.Equal(0, PlayerPrefs.GetInt("param_level"));
+			Assert.Equal(Vector2.zero, menu.LevelMenu.anchoredPosition);
+			Assert.NotEqual(Vector2.zero, menu.MainMenu.anchoredPosition);
 			Assert.Equal("stars3", Star(1));
 			Assert.Null(Star(2));
 			Assert.Equal("stars0", Star(3));

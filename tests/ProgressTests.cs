@@ -94,11 +94,13 @@ namespace Tests
 			Assert.NotSame(gc, GameController.Instance);
 			Assert.Equal(1, GameController.Instance.playerLVL);
 			Assert.Equal("true", PlayerPrefs.GetString("tutor"));
-			Assert.Equal(1f, Time.timeScale);
+			Assert.True(GameController.Instance.intro.activeSelf);
+			Assert.Equal(0f, Time.timeScale);
 
-			gc = Play.Game("click GameController PlayerXPAdd 80", "click FPSController Win");
-			Assert.True(gc.ScreenLose.activeSelf);
-			MissionCheck.Instance.Win = true;
+			Play.Start("click MenuManager LoadLevel 1", "click GameController SwitchIntro false", "click GameController PlayerXPAdd 80",
+				"click FPSController Win");
+			Assert.True(GameController.Instance.ScreenWin.activeSelf);
+			Assert.Equal(1, PlayerPrefs.GetInt("LevelEnded"));
 			Play.Do("click GameController Replay", "wait 1");
 			Assert.Equal(2, GameController.Instance.playerLVL);
 		}
@@ -123,8 +125,8 @@ namespace Tests
 			Play.Do("click GameController SwitchIntro false");
 			Assert.False(gc.intro.activeSelf);
 			Assert.True(gc.ScreenGameGUI.activeSelf);
-			Assert.Equal(0f, Time.timeScale);
-			Assert.False(gc.joystickImage.enabled);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.True(gc.joystickImage.enabled);
 
 			Play.Do("click GameController OpenTutor");
 			Assert.True(gc.tutor.activeSelf);

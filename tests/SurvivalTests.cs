@@ -46,7 +46,7 @@ namespace Tests
 		[Fact]
 		public void WearingFillsTheSlotAndTakingItOffGivesItBackOnce()
 		{
-			GameController gc = Play.Game("click GameController AddItems", "click GameController Wear YBody");
+			GameController gc = Play.Game("click GameController AddItems", "click GameController Wear YBody", "click GameController SaveAllItems");
 			Assert.Equal(ItemType.YBody, gc.Slots[Slot.body]);
 			Assert.Equal(ItemType.YBody, gc.Body.Type);
 			Assert.Equal("YBody", gc.Body.SlotImage.sprite.name);
@@ -65,6 +65,10 @@ namespace Tests
 			Assert.Equal(2, Play.Held(ItemType.YBody));
 			Assert.Equal(100, gc.playerData.healthMax);
 			Assert.Equal(1f, gc.playerData.warmCoaf, 3);
+
+			Play.Do("click GameController SaveAllItems", "click GameController LoadMenu", "click MenuManager LoadSurvival");
+			Assert.Equal(ItemType.None, GameController.Instance.Body.Type);
+			Assert.Equal(2, Play.Held(ItemType.YBody));
 		}
 
 		[Fact]
@@ -107,8 +111,10 @@ namespace Tests
 			Assert.Equal(310, gc.playerController.money);
 			Assert.Null(GameObject.Find("Coin"));
 
+			Player player = gc.playerController.GetComponent<Player>();
+			player.health = 9950;
 			Play.Do("move FPSController -3 1 -3", "wait 0.3");
-			Assert.Equal(1000, gc.playerController.GetComponent<Player>().health);
+			Assert.Equal(10000, player.health);
 			Assert.Null(GameObject.Find("HealthPack"));
 		}
 

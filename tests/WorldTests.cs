@@ -42,11 +42,17 @@ namespace Tests
 
 			RandomRain random = GameObject.Find("Rain").GetComponent<RandomRain>();
 			Play.Do("wait 59");
+			Rain rain = random.GetComponent<Rain>();
 			Assert.True(random.ps.isPlaying);
-			Assert.InRange(random.timer, 60, 240);
+			Assert.True(rain.on);
+			Assert.InRange(random.timer, 20, 60);
+			Play.Do("wait 0.3");
+			Assert.Equal(1f, rain.aus.volume);
+			Assert.NotEqual(0, GameObject.Find("RainDrops").transform.childCount);
 			random.timer = 1;
 			Play.Do("wait 1.1");
 			Assert.False(random.ps.isPlaying);
+			Assert.False(rain.on);
 		}
 
 		[Fact]
