@@ -83,6 +83,7 @@ namespace Host
 		{
 			AudioSource a = Obj(name, parent).AddComponent<AudioSource>();
 			a.clip = new AudioClip { name = name };
+			a.playOnAwake = false;
 			return a;
 		}
 

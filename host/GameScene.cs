@@ -104,7 +104,7 @@ namespace Host
 			player.AddComponent<Rigidbody>().isKinematic = true;
 			player.AddComponent<CharacterController>();
 			player.AddComponent<FirstPersonController>();
-			player.AddComponent<AudioSource>();
+			player.AddComponent<AudioSource>().playOnAwake = false;
 			player.AddComponent<Player>();
 			PlayerController pc = player.AddComponent<PlayerController>();
 			WeaponController wc = player.AddComponent<WeaponController>();

@@ -142,22 +142,21 @@ namespace Host
 				c.AddComponent<Coin>().addMoney = 50;
 			});
 			bot.BotRagDoll = Prefab("RagDoll", r => r.AddComponent<MaterialChanger>().meshObj = r.AddComponent<SkinnedMeshRenderer>());
-			bot.sndDeath = Prefab("BotDeathSound", d => d.AddComponent<AudioSource>());
+			bot.sndDeath = Prefab("BotDeathSound", d => d.AddComponent<AudioSource>().clip = new AudioClip { name = "botDeath" });
 		}
 
-		/// <summary>A turret on a kinematic base (tag "tank"), with a range trigger, a sweeping head and a fire point facing back.</summary>
+		/// <summary>A turret whose sweeping head is a kinematic body (tag "tank") with a range trigger and a fire point facing back.</summary>
 		static void Turret()
 		{
 			GameObject g = Obj("Turret", new Vector3(-30, 1, -30));
-			g.tag = "tank";
-			g.AddComponent<Rigidbody>().isKinematic = true;
-			Box(g, new Vector3(2, 2, 2), false);
 			GameObject head = Obj("Head", new Vector3(0, 0.5f, 0), g.transform);
+			head.tag = "tank";
 			head.AddComponent<Rigidbody>().isKinematic = true;
+			Box(head, new Vector3(2, 2, 2), false);
 			head.AddComponent<rotateTurrel>().isActive = true;
 			GameObject point = Obj("FirePoint", head.transform);
 			point.transform.localRotation = Quaternion.Euler(0, 180, 0);
-			GameObject range = Obj("Range", g.transform);
+			GameObject range = Obj("Range", head.transform);
 			Box(range, new Vector3(40, 4, 40), true);
 			fireturrel fire = range.AddComponent<fireturrel>();
 			fire.isActive = true;
@@ -187,8 +186,8 @@ namespace Host
 			GameObject gun = Obj("Gun", g.transform);
 			Box(gun, new Vector3(30, 40, 30), true);
 			helicfire fire = gun.AddComponent<helicfire>();
-			fire.firepoint = Obj("FirePoint", new Vector3(0, -1, 0), gun.transform).transform;
-			fire.firepoint.localRotation = Quaternion.Euler(0, 180, 0);
+			// helicfire spawns the shell ten units behind the fire point: here, just under the helicopter's body.
+			fire.firepoint = Obj("FirePoint", new Vector3(0, -1.5f, 10), gun.transform).transform;
 			fire.bulletPrefab = Bullet("HelicBullet", 5);
 		}
 
@@ -267,6 +266,7 @@ namespace Host
 			weather.AddComponent<RandomRain>().ps = weather.AddComponent<ParticleSystem>();
 			RandomSound birds = Obj("Birds").AddComponent<RandomSound>();
 			birds.snd = birds.gameObject.AddComponent<AudioSource>();
+			birds.snd.playOnAwake = false;
 			birds.sounds = new[] { new AudioClip { name = "bird1" }, new AudioClip { name = "bird2" } };
 		}
 	}

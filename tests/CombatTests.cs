@@ -104,7 +104,7 @@ namespace Tests
 		{
 			Play.Game("click GameController LootTheItem Bow", "click GameController LootTheItem Arrow", "click GameController LootTheItem Arrow",
 				"click GameController Equip Bow", "click FPSController/FirstPersonCharacter/Arm/w3 WeaponRechargeNow",
-				"move FPSController 15 1 5", "wait 0.1", "click FPSController SetFire true", "wait 0.1");
+				"move FPSController 5 1 15", "axis \"Mouse X\" 45", "wait 0.02", "axis \"Mouse X\" 0", "click FPSController SetFire true", "wait 0.1");
 			Assert.NotNull(W(3).arrow);
 			Assert.False(W(3).bowIsPulled);
 			Play.Do("wait 1.1");
@@ -142,10 +142,14 @@ namespace Tests
 		{
 			Play.Game("move FPSController -30 1 -33", "click FPSController ChangeWeaponTo 5", "click FPSController SetFire true",
 				"click FPSController SetFire false", "wait 0.5");
-			Assert.False(GameObject.Find("Turret").GetComponent<Rigidbody>().isKinematic);
-			Assert.False(GameObject.Find("Turret/Range").GetComponent<fireturrel>().canFire);
+			Transform head = GameObject.Find("Turret/Head").transform;
+			Quaternion aim = head.localRotation;
+			Play.Do("wait 0.5");
+			Assert.Equal(aim, head.localRotation);
+			Assert.False(GameObject.Find("Turret/Head/Range").GetComponent<fireturrel>().canFire);
 
-			Play.Do("move FPSController 0 1 0", "move Helicopter 0 1.5 3", "wait 0.5", "click FPSController SetFire true", "click FPSController SetFire false", "wait 0.5");
+			Play.Do("move FPSController 0 1 0", "axis \"Mouse Y\" 22.5", "wait 0.02", "axis \"Mouse Y\" 0", "move Helicopter 0 3.5 2",
+				"click FPSController SetFire true", "click FPSController SetFire false", "wait 0.5");
 			GameObject heli = GameObject.Find("Helicopter");
 			Assert.True(heli.GetComponent<Rigidbody>().useGravity);
 			Assert.False(heli.GetComponent<helicmove>().enabled);

@@ -28,8 +28,9 @@ namespace Tests
 			GameController gc = Play.Game();
 			GameObject bot = GameObject.Find("Bot");
 			Material skin = bot.GetComponent<ShootingBotController>().meshObj.material;
+			Random.InitState(2); // a death roll that plays the sound (3 in 5 do)
 			bot.GetComponent<Player>().health = 0;
-			Play.Do("wait 0.1");
+			Assert.Contains("Sound: botDeath", Play.Printed(() => Play.Do("wait 0.1")));
 			Assert.Null(GameObject.Find("Bot"));
 			Assert.Equal(0, gc.botNum);
 			Assert.NotNull(GameObject.Find("BotCoin(Clone)"));
@@ -66,7 +67,7 @@ namespace Tests
 			Play.Do("wait 0.5");
 			Assert.NotEqual(before.y, head.localRotation.y);
 
-			fireturrel turret = GameObject.Find("Turret/Range").GetComponent<fireturrel>();
+			fireturrel turret = GameObject.Find("Turret/Head/Range").GetComponent<fireturrel>();
 			Play.Do("move FPSController -30 1 -49");
 			Assert.False(turret.canFire);
 			Assert.NotNull(GameObject.Find("TurretBullet(Clone)"));
@@ -93,6 +94,7 @@ namespace Tests
 			Assert.NotNull(GameObject.Find("HelicBullet(Clone)"));
 			Play.Do("wait 1");
 			Assert.True(fire.canFire);
+			Assert.InRange(GameObject.Find("FPSController").GetComponent<Player>().health, 9950, 9999);
 		}
 
 		[Fact]

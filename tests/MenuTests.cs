@@ -60,6 +60,7 @@ namespace Tests
 			Assert.Contains("developer?id=FensaZo", printed);
 
 			Play.Do("click LevelLoader LoadLevel nowhere");
+			Assert.Contains("build index: 7 couldn't be loaded", Play.Printed(() => Play.Do("click LevelLoader LoadLevel 7")));
 			Assert.NotNull(GameObject.Find("MenuManager"));
 			Play.Do("click LevelLoader LoadLevel 1");
 			Assert.NotNull(GameObject.Find("GameController"));

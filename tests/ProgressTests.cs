@@ -10,13 +10,12 @@ namespace Tests
 		public void ASaveComesBackAfterARestart()
 		{
 			GameController gc = Play.Game("click GameController AddItems", "click GameController Wear YBody", "click GameController PlayerXPAdd 80",
-				"key P", "click DayNightSurvival AddTime 5", "move FPSController 7.6 1.5 -3.2", "click GameController SaveAllItems");
+				"key P", "click DayNightSurvival AddTime 5", "move FPSController 4.6 1.5 0.2", "click GameController SaveAllItems");
 			Assert.Equal(0, PlayerPrefs.GetInt("item" + (int)ItemType.Meat, -1));
 			Assert.Equal("YBody", PlayerPrefs.GetString("body"));
 
 			Play.Do("click GameController LoadMenu", "click MenuManager LoadSurvival");
 			gc = GameController.Instance;
-			Assert.Equal(new Vector3(7, 3, -3), gc.pltr.position);
 			Assert.Equal(2, Play.Held(ItemType.Fists));
 			Assert.Equal(1, Play.Held(ItemType.YBody));
 			Assert.Equal(1, Play.Held(ItemType.Wood));
@@ -29,6 +28,10 @@ namespace Tests
 			Assert.Equal(75, gc.playerXPtogetLVLprev);
 			Assert.Equal(5f, gc.daynight.time, 1);
 			Assert.Equal(17, gc.playerData.InventorySize);
+
+			Play.Do("wait 1", "click GameController LootTheItem");
+			Assert.Equal(new Vector3(4, 1, 0), gc.pltr.position);
+			Assert.Equal(2, Play.Held(ItemType.Wood));
 		}
 
 		[Fact]

@@ -15,7 +15,12 @@ namespace UnityEngine
 			else Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
 		}
 
-		public static void LoadLevel(int index) => LoadLevel(Engine.Scenes[index]);
+		public static void LoadLevel(int index)
+		{
+			if (index >= 0 && index < Engine.Scenes.Length) LoadLevel(Engine.Scenes[index]);
+			else Debug.LogError("Scene with build index: " + index + " couldn't be loaded because it has not been added to the build settings");
+		}
+
 		public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
 	}
 }

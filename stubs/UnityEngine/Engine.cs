@@ -77,6 +77,12 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in roots) SetInScene(g, true);
 			foreach (GameObject g in roots) Refresh(g);
+			foreach (GameObject g in roots) PlayOnAwake(g);
+		}
+
+		static void PlayOnAwake(GameObject g)
+		{
+			foreach (AudioSource a in g.GetComponentsInChildren<AudioSource>()) if (a.playOnAwake) a.Play();
 		}
 
 		/// <summary>The scene's root objects, inactive ones too, as Unity's Scene.GetRootGameObjects.</summary>
@@ -103,6 +109,7 @@ namespace UnityEngine
 			copy.transform.rotation = rotation ?? src.transform.rotation;
 			SetInScene(copy, true);
 			Refresh(copy);
+			PlayOnAwake(copy);
 			return map[original];
 		}
 

@@ -1,5 +1,6 @@
-// Stand-ins for Unity's plain components: sound (Play prints the clip), the Animator (keeps its
-// parameters and state), particles (playing or stopped), renderers and cameras.
+// Stand-ins for Unity's plain components: sound (Play prints the clip; playOnAwake plays it as its
+// object enters the scene), the Animator (keeps its parameters and state), particles (playing or
+// stopped), renderers and cameras.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
+		public bool playOnAwake = true;
 
 		public void Play() => Console.WriteLine("Sound: " + (clip != null ? clip.name : name));
 	}
