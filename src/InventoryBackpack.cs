@@ -32,16 +32,6 @@ public class InventoryBackpack : InventoryPanel
 	/// </summary>
 	public void UpdateItemCount(ItemType type, int count)
 	{
-		if (itemsDictionary.ContainsKey(type)) {
-			if (count <= 0) {
-				RemoveStack(type);
-			}
-			else {
-				itemsDictionary[type].count = count;
-			}
-		}
-		else if (count > 0) {
-			NewItem(itemPrefab, type, count);
-		}
+		SetCount(itemPrefab, type, count);
 	}
 }

@@ -22,16 +22,6 @@ public class InventoryHotPanel : InventoryPanel
 	/// </summary>
 	public void UpdateItemCount(ItemType type, int count)
 	{
-		if (itemsDictionary.ContainsKey(type)) {
-			if (count <= 0) {
-				RemoveItem(type);
-			}
-			else {
-				itemsDictionary[type].count = count;
-			}
-		}
-		else if (count > 0) {
-			NewItem(itemPrefab, type, count);
-		}
+		SetCount(itemPrefab, type, count);
 	}
 }

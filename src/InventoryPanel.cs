@@ -40,6 +40,24 @@ public abstract class InventoryPanel : MonoBehaviour, IDropHandler
 		return item;
 	}
 
+	/// <summary>
+	/// count is the new total of the stack: a new entry, a new count, or removal at 0.
+	/// </summary>
+	protected void SetCount(GameObject prefab, ItemType type, int count)
+	{
+		if (itemsDictionary.ContainsKey(type)) {
+			if (count <= 0) {
+				RemoveStack(type);
+			}
+			else {
+				itemsDictionary[type].count = count;
+			}
+		}
+		else if (count > 0) {
+			NewItem(prefab, type, count);
+		}
+	}
+
 	public virtual void OnDrop(PointerEventData eventData)
 	{
 	}
