@@ -80,6 +80,8 @@ namespace Host
 		static object Convert(string arg, Type type) =>
 			type.IsEnum ? (char.IsLetter(arg[0]) ? Enum.Parse(type, arg) : throw new ArgumentException(arg + " is no " + type.Name))
 			: type == typeof(string) ? arg
+			: type == typeof(GameObject) ? Object(arg)
+			: typeof(Component).IsAssignableFrom(type) ? Object(arg).GetComponent(type) ?? throw new ArgumentException(arg + " has no " + type.Name)
 			: System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 
 		static void Screen()
@@ -96,7 +98,7 @@ namespace Host
 
 		static void Inspect(GameObject g)
 		{
-			Console.WriteLine(Path(g.transform) + (g.activeSelf ? "" : " (inactive)") + " tag " + g.tag + " at " + g.transform.position + " scale " + g.transform.localScale);
+			Console.WriteLine(Path(g.transform) + (g.activeSelf ? "" : " (inactive)") + " tag " + g.tag + " at " + g.transform.position + (g.transform is RectTransform r ? " anchored " + r.anchoredPosition : "") + " scale " + g.transform.localScale);
 			foreach (Component c in g.GetComponents<Component>().Where(c => !(c is Transform)))
 			{
 				Console.WriteLine("  " + c.GetType().Name);

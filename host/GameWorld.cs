@@ -48,8 +48,10 @@ namespace Host
 			flare.bulletsMagSize = 3;
 			flare.shootDelay = 0.5f;
 			Weapon grenade = Weapon(arm, "手榴弹", ItemType.None, WeaponType.Grenade, 0);
-			grenade.weaponGranade_force = 50;
+			// Thrown at 25 m/s and stopped by its drag within about 6 m: far enough to reach the helicopter, short enough to land by what it is thrown at.
+			grenade.weaponGranade_force = 1250;
 			grenade.bulletPrefab = Bullet("Grenade", 10);
+			grenade.bulletPrefab.GetComponent<Rigidbody>().drag = 4;
 			grenade.bulletPrefab.GetComponent<WGranade>().isBullet = false;
 			grenade.bulletPrefab.GetComponent<WGranade>().delay = 3;
 			Weapon rod = Weapon(arm, "鱼竿", ItemType.FishingPole, WeaponType.FishingRod, 0);
@@ -168,14 +170,14 @@ namespace Host
 		/// <summary>A helicopter (tag "Helic") that flies between three waypoints (tag "WP") and fires at the player.</summary>
 		static void Helicopter()
 		{
-			foreach (Vector3 p in new[] { new Vector3(40, 15, 40), new Vector3(-40, 15, 40), new Vector3(0, 15, -40) })
+			foreach (Vector3 p in new[] { new Vector3(40, 8.5f, 40), new Vector3(-40, 8.5f, 40), new Vector3(0, 8.5f, -40) })
 			{
 				GameObject wp = Obj("WP", p);
 				wp.tag = "WP";
 				Box(wp, new Vector3(4, 4, 4), true);
 			}
 			Resources.Register("Fx_fire", Prefab("Fx_fire", f => f.AddComponent<ParticleSystem>()));
-			GameObject g = Obj("Helicopter", new Vector3(40, 15, 0));
+			GameObject g = Obj("Helicopter", new Vector3(40, 8.5f, 0));
 			g.tag = "Helic";
 			Rigidbody body = g.AddComponent<Rigidbody>();
 			body.useGravity = false;

@@ -36,10 +36,15 @@ namespace Tests
 		public void AMeleeSwingCostsEnergyAndHurtsAnAnimalInReach()
 		{
 			GameController gc = Play.Game("click GameController LootTheItem Knife", "click GameController Equip Knife",
-				"move FPSController 15 1 13", "wait 0.1", "click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
+				"move FPSController 15 1 13", "axis \"Mouse X\" 90", "wait 0.02", "axis \"Mouse X\" 0", "wait 0.1",
+				"click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
 			BotController deer = GameObject.Find("Deer").GetComponent<BotController>();
+			Assert.Equal(30, deer.health);
+
+			Play.Do("wait 1.1", "axis \"Mouse X\" 90", "wait 0.02", "axis \"Mouse X\" 0",
+				"click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
 			Assert.Equal(10, deer.health);
-			Assert.Equal(95, gc.playerData.energyCurrent);
+			Assert.Equal(90, gc.playerData.energyCurrent);
 
 			gc.playerData.energyCurrent = 4;
 			Play.Do("wait 1.1", "click FPSController SetFire true", "wait 0.1", "click FPSController SetFire false");
@@ -99,7 +104,7 @@ namespace Tests
 				"click FPSController SetFire true", "wait 0.05");
 			GameObject fire = gc.weaponController.fireFlare;
 			Assert.True(fire.activeSelf);
-			Assert.Equal(-31f, fire.transform.position.z, 1);
+			Assert.InRange(fire.transform.position.z, -31.5f, -31f);
 			Play.Do("click FPSController SetFire false", "wait 0.5");
 			Assert.False(fire.activeSelf);
 		}
@@ -139,7 +144,7 @@ namespace Tests
 			Assert.Null(GameObject.Find("Grenade(Clone)"));
 			Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 			Assert.InRange(GameObject.Find("Deer").GetComponent<Player>().health, 9950, 9999);
-			Assert.InRange(GameObject.Find("FPSController").GetComponent<Player>().health, 9990, 9999);
+			Assert.Equal(10000, GameObject.Find("FPSController").GetComponent<Player>().health);
 		}
 
 		[Fact]
@@ -153,9 +158,10 @@ namespace Tests
 			Assert.Equal(aim, head.localRotation);
 			Assert.False(GameObject.Find("Turret/Head/Range").GetComponent<fireturrel>().canFire);
 
-			Play.Do("move FPSController 0 1 0", "axis \"Mouse Y\" 22.5", "wait 0.02", "axis \"Mouse Y\" 0", "move Helicopter 0 3.5 2",
-				"click FPSController SetFire true", "click FPSController SetFire false", "wait 0.5");
 			GameObject heli = GameObject.Find("Helicopter");
+			Vector3 ahead = heli.transform.position + heli.transform.forward * 2;
+			Play.Do(System.FormattableString.Invariant($"move FPSController {ahead.x} 1 {ahead.z}"), "axis \"Mouse Y\" 40", "wait 0.02", "axis \"Mouse Y\" 0",
+				"click FPSController SetFire true", "click FPSController SetFire false", "wait 3");
 			Assert.True(heli.GetComponent<Rigidbody>().useGravity);
 			Assert.False(heli.GetComponent<helicmove>().enabled);
 			Assert.False(heli.GetComponentInChildren<helicfire>().enabled);

@@ -1,5 +1,5 @@
-// Stand-in for Unity's physics, kept plain: colliders are world boxes (position + center, size
-// times scale, no rotation); rays skip a collider that holds their origin; each fixed step moves
+// Stand-in for Unity's physics, kept plain: colliders are world boxes (position + turned center, the
+// box that holds the turned size times scale); rays skip a collider that holds their origin; each fixed step moves
 // non-kinematic rigidbodies by their velocity, slowed by their drag, and sends trigger and collision messages.
 // No gravity, no bounce.
 using System;
@@ -49,9 +49,11 @@ namespace UnityEngine
 		internal void Box(out Vector3 min, out Vector3 max)
 		{
 			Vector3 s = transform.lossyScale;
-			Vector3 c = transform.position + Vector3.Scale(Center, s);
+			Quaternion r = transform.rotation;
+			Vector3 c = transform.position + r * Vector3.Scale(Center, s);
 			Vector3 h = Vector3.Scale(Size, s) * 0.5f;
-			h = new Vector3(Math.Abs(h.x), Math.Abs(h.y), Math.Abs(h.z));
+			Vector3 x = r * new Vector3(h.x, 0, 0), y = r * new Vector3(0, h.y, 0), z = r * new Vector3(0, 0, h.z);
+			h = new Vector3(Math.Abs(x.x) + Math.Abs(y.x) + Math.Abs(z.x), Math.Abs(x.y) + Math.Abs(y.y) + Math.Abs(z.y), Math.Abs(x.z) + Math.Abs(y.z) + Math.Abs(z.z));
 			min = c - h;
 			max = c + h;
 		}
