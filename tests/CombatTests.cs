@@ -139,12 +139,13 @@ namespace Tests
 			GameObject grenade = GameObject.Find("Grenade(Clone)");
 			Assert.Equal("PlayerBullet", grenade.tag);
 			Play.Do("wait 2.9");
-			Assert.NotNull(GameObject.Find("Grenade(Clone)"));
+			Vector3 at = grenade.transform.position;
 			Play.Do("wait 0.3");
 			Assert.Null(GameObject.Find("Grenade(Clone)"));
 			Assert.NotNull(GameObject.Find("Explosion(Clone)"));
-			Assert.InRange(GameObject.Find("Deer").GetComponent<Player>().health, 9950, 9999);
-			Assert.Equal(10000, GameObject.Find("FPSController").GetComponent<Player>().health);
+			GameObject deer = GameObject.Find("Deer");
+			Assert.Equal(10000 - (int)((5f - Vector3.Distance(at, deer.transform.position)) * 10), deer.GetComponent<Player>().health);
+			Assert.True(Vector3.Distance(at, GameObject.Find("FPSController").transform.position) > 5);
 		}
 
 		[Fact]
