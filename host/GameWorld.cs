@@ -34,7 +34,8 @@ namespace Host
 			Weapon bow = Weapon(arm, "弓", ItemType.Bow, WeaponType.Bow, 20);
 			bow.bulletsMagSize = 1;
 			bow.arrowPlace = Obj("ArrowPlace", new Vector3(0, 0, 1), bow.transform).transform;
-			bow.arrowPrefab = Prefab("ArrowPrefab", g =>
+			// The bow's arrow is left unset in the scene: the bow loads it from the resources.
+			Resources.Register("Prefabs/ArrowPrefab", Prefab("ArrowPrefab", g =>
 			{
 				GameObject a = Obj("Arrow", g.transform);
 				a.AddComponent<Arrow>();
@@ -43,7 +44,7 @@ namespace Host
 				ConstantForce f = a.AddComponent<ConstantForce>();
 				f.relativeForce = new Vector3(0, 0, 30);
 				f.enabled = false;
-			});
+			}));
 			Weapon flare = Weapon(arm, "信号枪", ItemType.Flint, WeaponType.Gun, 10);
 			flare.bulletsMagSize = 3;
 			flare.shootDelay = 0.5f;

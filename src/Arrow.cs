@@ -49,12 +49,13 @@ public class Arrow : MonoBehaviour
 	{
         var t = Camera.main.transform;
         RaycastHit[] hits;
-        // Aims at the first hit in the array within 500 units along the camera's forward ray,
-        // skipping hits whose rigidbody is tagged Player.
+        // Aims at the nearest hit within 500 units along the camera's forward ray, skipping hits
+        // whose rigidbody is tagged Player.
         hits = Physics.RaycastAll(t.position, t.forward, 500);
         var hit =
         (from h in hits
          where h.rigidbody == null || !h.rigidbody.CompareTag("Player")
+         orderby h.distance
          select h)
         .FirstOrDefault();
 

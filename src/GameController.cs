@@ -393,9 +393,10 @@ public class GameController : MonoBehaviour
 		if (InventoryBackpack.Instance.itemsDictionary.ContainsKey(ItemType.Meat) && canCook)
 		{
 			// The result is added before the meat is removed. When the backpack is full, the fried
-			// meat is refused but the meat is still consumed.
+			// meat is refused and the meat is kept.
 			LootTheItem(ItemType.FriedMeat);
-			ConsumeItem(ItemType.Meat);
+			if (canloot)
+				ConsumeItem(ItemType.Meat);
 			
 			weaponController.CloseInventory();
 			sndFry.Play ();

@@ -67,7 +67,7 @@ public class InventoryBackpackBox : InventoryPanel {
 		InventoryItem item = Instantiate(itemPrefab).GetComponent<InventoryItem>();
 		item.type = type;
 		ItemStats stats =  ItemsSetup.Instance.itemsDictionary[type];
-		Image img = item.GetComponentInChildren<Image> ();
+		Image img = item.GetComponentsInChildren<Image>().First(img2 => img2.gameObject != item.gameObject);
 		img.sprite = stats.inventoryItemSprite;
 		return item;
 	}
@@ -177,29 +177,28 @@ public class InventoryBackpackBox : InventoryPanel {
 	/// counterGathered is indexed by ItemType value, so the enum values must stay dense from 0.
 	/// </summary>
 	public void UpdateItemsCount() {
-		int nbItem = itemsDictionary.Count;
+		int nbItem = GameController.Instance.playerData.counterGathered.Length;
 
 		// on recup les ItemType pour les iterer qui sont gatherer en plus de ce qu'il y a dans l'inventaire
 		List<ItemType> poot=new List<ItemType>();
-		// Only the first nbItem ItemType values are scanned, where nbItem is the box's current
-		// entry count.
+		// Every ItemType value is scanned.
 		for(int i = 0; i < nbItem; i++)
 			if(GameController.Instance.playerData.counterGathered[i] > 0){
 				poot.Add((ItemType)i);
 			}
 
-		List<ItemType> itemsGathered = items.Select (ii => ii.type).ToList();
+		List<ItemType> itemsGathered = itemsDictionary.Values.Select (ii => ii.type).ToList();
 		//Ajouter les clés au loot uniquement si calle n'était pas presente au début
 		//cas des fleurs qui ont pas encore été gatherer          
 	List<ItemType> itemsNotGathered=poot.Except(itemsGathered).ToList();
-		// Only entries whose count differs from the gathered counter are resent, which keeps
-		// UpdateItemCount from adding a second time.
-		List<ItemType> itemsToChange=items.Where(ii=> GameController.Instance.playerData.counterGathered[(int)ii.type]!=ii.count)
+		// Only entries whose count differs from the gathered counter are resent, with the
+		// difference, since UpdateItemCount adds to the stack.
+		List<ItemType> itemsToChange=itemsDictionary.Values.Where(ii=> GameController.Instance.playerData.counterGathered[(int)ii.type]!=ii.count)
       .Select (ii => ii.type).ToList();
 		itemsToChange.AddRange (itemsNotGathered);// add itemsNotGathered to format ready to update loot
 		foreach (ItemType it in itemsToChange) {
 			int count = GameController.Instance.playerData.counterGathered [(int)it];
-				UpdateItemCount (it, count );
+				UpdateItemCount (it, count - (itemsDictionary.ContainsKey(it) ? itemsDictionary[it].count : 0));
 		}
 	}
 }

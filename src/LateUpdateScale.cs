@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Forces the scrollbar handle size back to 0 every frame.
+/// Forces the scrollbar handle size back to 0 every frame, after the scroll view has set it.
 /// </summary>
 public class LateUpdateScale : MonoBehaviour {
 
@@ -12,7 +12,7 @@ public class LateUpdateScale : MonoBehaviour {
 		sb = GetComponent<Scrollbar>();
 	}
 
-	void Update () {
+	void LateUpdate () {
 		sb.size = 0;
 	}
 }

@@ -95,7 +95,8 @@ public class Shop : MonoBehaviour
 
 			GameObject.Find ("FPSController").GetComponent<PlayerController> ().money = money;
 
-			UpdateBtn(id);
+			for(int i = 0;i < price.Length;i++)
+				UpdateBtn(i);
 
 			wc.weapons[id].bulletsMag = mags[id];
 			wc.weapons[id].canFire = true;

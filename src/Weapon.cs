@@ -87,7 +87,7 @@ public class Weapon : MonoBehaviour
                 playerController = wp.GetComponent<PlayerController>();
             if(weaponType == WeaponType.Bow && arrowPrefab == null)
             {
-                Object asf = Resources.Load("Prefabs/ArrowPrefab.prefab");
+                arrowPrefab = Resources.Load("Prefabs/ArrowPrefab");
             }
             if(weaponType == WeaponType.FishingRod && playerRbody == null)
             {
@@ -127,13 +127,12 @@ public class Weapon : MonoBehaviour
     }
 
     /// <summary>
-    /// Branches are independent ifs, so one call can run more than one branch when weaponType and
-    /// isBot overlap.
+    /// A bot's shot, whatever its weapon, runs the bot branch alone.
     /// </summary>
     IEnumerator FireAction()
     {
         //gun action
-        if (bulletsInMag > 0 && weaponType == WeaponType.Gun)
+        if (bulletsInMag > 0 && weaponType == WeaponType.Gun && !isBot)
         {
             canFire = false;
             if (fireBall)

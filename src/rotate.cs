@@ -11,8 +11,7 @@ public class rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Adds to the raw quaternion x without normalizing, so the rotation drifts as it
-        // accumulates.
-        transform.localRotation = new Quaternion(Mathf.Sin(Time.deltaTime) / 10 + transform.localRotation.x, transform.localRotation.y, transform.localRotation.z, transform.localRotation.w);
+        // A steady turn about x, as fast as adding sin(dt)/10 to the quaternion's x first turned.
+        transform.Rotate(Mathf.Sin(Time.deltaTime) / 10 * 2 * Mathf.Rad2Deg, 0, 0);
     }
 }

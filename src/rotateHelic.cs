@@ -5,13 +5,13 @@ public class rotateHelic : MonoBehaviour{
 
 	// Use this for initialization
 	void Start () {
-        speed = 12;
+        // Degrees a second: 12 a frame at 60 frames a second.
+        speed = 720;
 
     }
 
     // Update is called once per frame
     void Update () {
-        // Rotates by degrees per frame, so spin speed depends on frame rate.
-        transform.Rotate(0, speed, 0);
+        transform.Rotate(0, speed * Time.deltaTime, 0);
     }
 }

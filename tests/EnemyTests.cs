@@ -20,6 +20,17 @@ namespace Tests
 			Play.Do("move FPSController 0 1 18", "wait 3");
 			Assert.InRange(gc.playerData.healthCurrent, 1, 99);
 			Assert.InRange(bot.transform.rotation.eulerAngles.y, 170, 190);
+
+			sb.enabled = false;
+			Weapon gun = sb.weapons.weapons[sb.weapons.currentWeaponId];
+			gun.OFFSET = 0;
+			gun.bulletsInMag = 3;
+			sb.weapons.ArtTo(gc.playerController.transform.position);
+			Play.Do("wait 0.5");
+			float health = gc.playerData.healthCurrent;
+			gun.Fire();
+			Play.Do("wait 0.5");
+			Assert.Equal(health - 1, gc.playerData.healthCurrent, 1);
 		}
 
 		[Fact]

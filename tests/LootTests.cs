@@ -95,6 +95,14 @@ namespace Tests
 			Play.Do("move FPSController 0 1 0", "wait 0.1", "move FPSController -8 1 8", "wait 0.1", "click GameController LootTheItem");
 			Assert.Equal(1, Box_pack.Instance.itemsDictionary[ItemType.Iron].count);
 			Assert.Equal(1, Box_pack.Instance.itemsDictionary[ItemType.Meat].count);
+
+			gc.playerData.counterGathered[(int)ItemType.Wood] = 3;
+			gc.playerData.counterGathered[(int)ItemType.Iron] = 1;
+			gc.playerData.counterGathered[(int)ItemType.Stone] = 2;
+			InventoryBackpackBox.Instance.UpdateItemsCount();
+			Assert.Equal(3, InventoryBackpackBox.Instance.itemsDictionary[ItemType.Wood].count);
+			Assert.Equal(3, Play.Held(ItemType.Wood));
+			Assert.Equal(2, Play.Held(ItemType.Stone));
 		}
 
 		[Fact]
