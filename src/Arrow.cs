@@ -18,12 +18,12 @@ public class Arrow : MonoBehaviour
 	public bool hasHit;
     public Vector3 targetPosition;
 	
-	private float tdestr;
+	private float collisionDelay;
 
 	void Awake()
 	{
 		// Collisions are ignored until 0.3 s after Awake. The count starts here, not at Shoot.
-		tdestr = 0.3f;
+		collisionDelay = 0.3f;
 		coll = GetComponent<Collider>();
 		rbody = GetComponent<Rigidbody>();
 		force = GetComponent<ConstantForce>();
@@ -33,7 +33,7 @@ public class Arrow : MonoBehaviour
 
 	void Update()
 	{
-		tdestr -= Time.deltaTime;
+		collisionDelay -= Time.deltaTime;
         if (hasHit)
         {
             destroyTimer -= Time.deltaTime;
@@ -76,7 +76,7 @@ public class Arrow : MonoBehaviour
 
 	public void OnCollisionEnter(Collision other)
 	{
-		if (tdestr < 0)
+		if (collisionDelay < 0)
 		{
 			if (other.gameObject.tag == "Animal")
 			{

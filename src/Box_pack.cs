@@ -51,7 +51,7 @@ public class Box_pack : InventoryPanel
 	/// <summary>
 	/// Removes the whole stack whatever its count.
 	/// </summary>
-	public void RemoveItem(ItemType type, bool a)
+	public void RemoveItem(ItemType type, bool wholeStack)
 	{
 		RemoveStack(type);
 		CurrentSize = itemsDictionary.Count;

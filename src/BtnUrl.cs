@@ -10,7 +10,7 @@ public class BtnUrl : MonoBehaviour
 
     public void OpenGameURL()
     {
-        Debug.Log((object) ("lordetec--BtnUrl--OpenGameURL:" + this.gameObject.name));
+        Debug.Log("lordetec--BtnUrl--OpenGameURL:" + this.gameObject.name);
         if (!this.isMoreGames)
         {
             if (Application.companyName != "ValnoNix" && Application.companyName != "ValnoNix")
@@ -58,7 +58,7 @@ public class BtnUrl : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        Debug.Log((object) ("lordetec--BtnUrl--Awake:" + this.gameObject.name));
+        Debug.Log("lordetec--BtnUrl--Awake:" + this.gameObject.name);
         this.gameObject.SetActive(false);
         this.transform.localScale = Vector3.zero;
     }

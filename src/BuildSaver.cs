@@ -28,7 +28,7 @@ public class BuildSaver : MonoBehaviour
 			string[] parts = PlayerPrefs.GetString("build" + i).Split(';');
 			Vector3 position = new Vector3(ParseFloat(parts[1]), ParseFloat(parts[2]), ParseFloat(parts[3]));
 			Vector3 rotation = new Vector3(ParseFloat(parts[4]), ParseFloat(parts[5]), ParseFloat(parts[6]));
-			GameObject go = (GameObject)Instantiate(ItemsSetup.Instance.GetPrefab(parts[0]), position, Quaternion.Euler(rotation));
+			GameObject go = Instantiate(ItemsSetup.Instance.GetPrefab(parts[0]), position, Quaternion.Euler(rotation));
 			Add(go, ItemsSetup.Instance.GetType(parts[0]));
 		}
 	}

@@ -193,9 +193,9 @@ public class GameController : MonoBehaviour
 			// (int)(1*1)*75=75. At level 1 it is 0*75=0.
 			playerXPtogetLVLprev = ((int)((playerLVL - 1) * Mathf.Sqrt(playerLVL - 1))) * 75;
 
-			var sxX2 = "level" + playerLVL.ToString();
-			var nameX2 = GameObject.Find("LANRIDORFlurry").GetComponent<LANRIDORFlurry>();
-			nameX2.pSetEventNameKeyVal("GetXP", "GetXP", sxX2);
+			var level = "level" + playerLVL.ToString();
+			var flurry = GameObject.Find("LANRIDORFlurry").GetComponent<LANRIDORFlurry>();
+			flurry.pSetEventNameKeyVal("GetXP", "GetXP", level);
 		}
 	}
 
@@ -255,8 +255,8 @@ public class GameController : MonoBehaviour
 		if (PlayerPrefs.HasKey ("PPX") && PlayerPrefs.HasKey ("PPY") && PlayerPrefs.HasKey ("PPZ") && PlayerPrefs.HasKey ("PRX") && PlayerPrefs.HasKey ("PRY") && PlayerPrefs.HasKey ("PRZ")) {
 			// Values were saved as truncated ints. The y value gets +1 here and another +1 below,
 			// placing the player two units above the stored height.
-			Vector3 vp = new Vector3 ((float)PlayerPrefs.GetInt ("PPX"), (float)PlayerPrefs.GetInt ("PPY") + 1, (float)PlayerPrefs.GetInt ("PPZ"));
-			Vector3 vr = new Vector3 ((float)PlayerPrefs.GetInt ("PRX"), (float)PlayerPrefs.GetInt ("PRY"), (float)PlayerPrefs.GetInt ("PRZ"));
+			Vector3 vp = new Vector3 (PlayerPrefs.GetInt ("PPX"), PlayerPrefs.GetInt ("PPY") + 1, PlayerPrefs.GetInt ("PPZ"));
+			Vector3 vr = new Vector3 (PlayerPrefs.GetInt ("PRX"), PlayerPrefs.GetInt ("PRY"), PlayerPrefs.GetInt ("PRZ"));
 
 			GameObject.Find ("FPSController").transform.position = vp + new Vector3 (0f, 1f, 0f);
 			GameObject.Find ("FPSController").transform.rotation = Quaternion.Euler(vr);
@@ -376,8 +376,8 @@ public class GameController : MonoBehaviour
 			ScreenLose.SetActive(false);
 			Debug.Log ("RELOAD");
 
-			var nameX2 = GameObject.Find ("LANRIDORFlurry").GetComponent<LANRIDORFlurry> ();
-			nameX2.pSetEventNameKeyVal ("UseTotemOfRes", "UseTotemOfRes", "resume");
+			var flurry = GameObject.Find ("LANRIDORFlurry").GetComponent<LANRIDORFlurry> ();
+			flurry.pSetEventNameKeyVal ("UseTotemOfRes", "UseTotemOfRes", "resume");
 
 		}
 	}
@@ -434,7 +434,7 @@ public class GameController : MonoBehaviour
 		
 		if (go != null) {
 			isBuild = true;
-			go = (GameObject)Instantiate (go, hitInfo.point + playerController.transform.forward, go.transform.rotation);
+			go = Instantiate (go, hitInfo.point + playerController.transform.forward, go.transform.rotation);
 			creator.UpdateObj2 (go);
 		} else
 			isBuild = false;
@@ -884,7 +884,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	public void OpenTutor()
 	{
-		tutorOpened = PlayerPrefs.HasKey ("tutor") ? true : false;
+		tutorOpened = PlayerPrefs.HasKey ("tutor");
 
 		if (tutorOpened) 
 		{
@@ -996,7 +996,7 @@ public class GameController : MonoBehaviour
 		PlayerPrefs.SetInt("t", 1);
 		// The reload is delayed to let this frame finish. It counts unscaled time so that it still
 		// fires while paused.
-		cccrtb = true;
+		reloadQueued = true;
 	}
 
 	private void ClearItem(ItemType it)
@@ -1138,22 +1138,22 @@ public class GameController : MonoBehaviour
 
 		// Performs the reload queued by Replay once more than 0.7 seconds of unscaled time have
 		// passed.
-		if (cccrtb)
+		if (reloadQueued)
 		{
-			cccrt += Time.unscaledDeltaTime;
+			reloadTimer += Time.unscaledDeltaTime;
 
-			if (cccrt > 0.7f)
+			if (reloadTimer > 0.7f)
 			{
 				Application.LoadLevel("game");
 				Time.timeScale = 1f;
-				cccrtb=false;
+				reloadQueued=false;
 			}
 		}
 		
 	}
 
-	private float cccrt=0;
-	private bool cccrtb = false;
+	private float reloadTimer=0;
+	private bool reloadQueued = false;
 
 	// 得到父类下子类的详细信息的方法
 	private void OnShowChild(Transform parent) {
@@ -1233,7 +1233,7 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	private void ChinesizationScreenLose()
 	{
-	UnityEngine.UI.Text[] c=ScreenLose.transform.GetComponentsInChildren<Text>();
+	Text[] c=ScreenLose.transform.GetComponentsInChildren<Text>();
 		foreach(Text d in c){
 			if (d.text.Equals ("OR")) {
 				d.text = "或者";

@@ -54,7 +54,7 @@ public class InventoryBackpackBox : InventoryPanel {
 	/// <summary>
 	/// Removes the whole stack whatever its count.
 	/// </summary>
-	public void RemoveItem(ItemType type,bool a) {
+	public void RemoveItem(ItemType type,bool wholeStack) {
 		if (itemsDictionary.ContainsKey(type)) {
 			InventoryItem item = itemsDictionary[type];
 			itemsDictionary.Remove(type);
@@ -129,7 +129,7 @@ public class InventoryBackpackBox : InventoryPanel {
 	/// Sets an absolute count with no slot check and no backpack mirroring. Used when gathering the
 	/// backpack contents into the box.
 	/// </summary>
-	public void UpdateItemCount(ItemType type, int count, bool a) {
+	public void UpdateItemCount(ItemType type, int count, bool absolute) {
 		InventoryItem item;
 		if(itemsDictionary.ContainsKey(type)) {
 			item = itemsDictionary[type];
@@ -180,17 +180,17 @@ public class InventoryBackpackBox : InventoryPanel {
 		int nbItem = GameController.Instance.playerData.counterGathered.Length;
 
 		// on recup les ItemType pour les iterer qui sont gatherer en plus de ce qu'il y a dans l'inventaire
-		List<ItemType> poot=new List<ItemType>();
+		List<ItemType> gatheredTypes=new List<ItemType>();
 		// Every ItemType value is scanned.
 		for(int i = 0; i < nbItem; i++)
 			if(GameController.Instance.playerData.counterGathered[i] > 0){
-				poot.Add((ItemType)i);
+				gatheredTypes.Add((ItemType)i);
 			}
 
 		List<ItemType> itemsGathered = itemsDictionary.Values.Select (ii => ii.type).ToList();
 		//Ajouter les clés au loot uniquement si calle n'était pas presente au début
 		//cas des fleurs qui ont pas encore été gatherer          
-	List<ItemType> itemsNotGathered=poot.Except(itemsGathered).ToList();
+	List<ItemType> itemsNotGathered=gatheredTypes.Except(itemsGathered).ToList();
 		// Only entries whose count differs from the gathered counter are resent, with the
 		// difference, since UpdateItemCount adds to the stack.
 		List<ItemType> itemsToChange=itemsDictionary.Values.Where(ii=> GameController.Instance.playerData.counterGathered[(int)ii.type]!=ii.count)

@@ -48,10 +48,10 @@ public class ItemsSetup : MonoBehaviour
 								}
 
 								
-				foreach (FoodStats foods2 in foods) {
-					foods2.itemName=ChinesizationName(foods2.itemName);
-					Debug.Log("trace--foodStats--Name:"+foods2.itemName);
-					_itemsDictionary.Add (foods2.type, foods2);
+				foreach (FoodStats food in foods) {
+					food.itemName=ChinesizationName(food.itemName);
+					Debug.Log("trace--foodStats--Name:"+food.itemName);
+					_itemsDictionary.Add (food.type, food);
 							}
 
 								foreach (ItemStats its in others) {

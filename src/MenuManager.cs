@@ -25,8 +25,8 @@ public class MenuManager : MonoBehaviour {
 	
 	void Start () {
 		// init data
-		AndroidJavaClass up = new AndroidJavaClass("android.util.Log");
-		up.CallStatic<int>("i", "Unity","devlog--MenuManager--Start");
+		AndroidJavaClass log = new AndroidJavaClass("android.util.Log");
+		log.CallStatic<int>("i", "Unity","devlog--MenuManager--Start");
 		HidePanel (LevelMenu);
 		// A param_level of 1 opens the level list directly; it is reset to 0 so this happens only
 		// once.
@@ -65,9 +65,9 @@ public class MenuManager : MonoBehaviour {
 		}
 	}
 
-	public void SetGameMode(int a)
+	public void SetGameMode(int mode)
 	{
-		playerInfo.GAMEMODE = a;
+		playerInfo.GAMEMODE = mode;
 	}
 	
 	void SavePlayerData() {
@@ -135,10 +135,10 @@ public class MenuManager : MonoBehaviour {
 				int indx = 0;
 				// Stars for finished levels are read from prefs key "lvl" plus the one-based level
 				// number, and only values 0 to 3 are shown.
-				string num = "lvl"+(i+1);
-				if(PlayerPrefs.HasKey(num))
+				string key = "lvl"+(i+1);
+				if(PlayerPrefs.HasKey(key))
 				{
-					indx = PlayerPrefs.GetInt(num);
+					indx = PlayerPrefs.GetInt(key);
 				}
 				
 				if(indx >= 0 && indx < 4) {

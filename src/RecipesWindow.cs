@@ -109,18 +109,17 @@ public class RecipesWindow : MonoBehaviour {
 
 	public void UpdateAvailability() {
 		foreach (RecipeItem recipeItem in recipeItems) {
-			bool a = true;
+			bool available = true;
 			foreach(CraftingIngredient ci in recipeItem.craftingRecipe.ingredients) {
 				// An ingredient counts as available only if the backpack holds at least its count.
 				// For example, 3 Wood needed with 2 held greys the entry out.
 				if(!InventoryBackpack.Instance.itemsDictionary.ContainsKey(ci.type) || ci.count > InventoryBackpack.Instance.itemsDictionary[ci.type].count) {
-					a = false;
+					available = false;
 					break;
 				}
 			}
 			ColorBlock cb = recipeItem.button.colors;
-			var sprite =recipeItem.GetComponent<Image>().sprite;
-			cb.normalColor = a ? activeColor : inactiveColor;
+			cb.normalColor = available ? activeColor : inactiveColor;
 			cb.highlightedColor = cb.normalColor;
 			recipeItem.button.colors = cb;
 		}

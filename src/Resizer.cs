@@ -17,8 +17,8 @@ public class Resizer : MonoBehaviour
     public void ResizeGUI()
     {
         this.k = this.w / this.h;
-        this.cw = (float)Screen.width;
-        this.ch = (float)Screen.height;
+        this.cw = Screen.width;
+        this.ch = Screen.height;
         this.ck = this.cw / this.ch;
         // At 1920×1080 (ck 1.78) with the default 4:3 (k 1.33), x is multiplied by about 1.33.
         for (int index = 0; index < this.btn.Length; ++index)

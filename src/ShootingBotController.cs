@@ -4,7 +4,7 @@ public class ShootingBotController : MonoBehaviour {
 
 	public int health;
 	Transform player;
-	Vector3 p_dv;
+	Vector3 targetOffset;
 	NavMeshAgent agent;
 	public int state;
 	public WeaponController weapons;
@@ -31,7 +31,7 @@ public class ShootingBotController : MonoBehaviour {
 		GameObject.Find("GameController").GetComponent<GameController>().botNum++;
 		player = GameObject.Find("FPSController").transform;
 		agent = GetComponent<NavMeshAgent>();
-		p_dv = Vector3.zero;
+		targetOffset = Vector3.zero;
 		state = 0;
 		// Random.Range(0,4) gives 0 to 3, so weaponsMesh needs at least four entries.
 		weaponIndex = Random.Range(0,4);
@@ -60,7 +60,7 @@ public class ShootingBotController : MonoBehaviour {
 					agent.Resume();
 				}
 				if(agent.isActiveAndEnabled&&agent.isOnNavMesh==true)
-					agent.SetDestination(player.position+p_dv);
+					agent.SetDestination(player.position+targetOffset);
 				
 				// Every 10th frame within 15 units, the bot faces the player on the yaw axis only
 				// and casts a ray forward; hitting a Player-tagged collider switches it to
@@ -89,7 +89,7 @@ public class ShootingBotController : MonoBehaviour {
 				if(Time.frameCount%80==0)
 				{
 					float dst = 3f;
-					p_dv = new Vector3(Random.Range(-1f,1f)*dst,0,Random.Range(-1f,1f)*dst);
+					targetOffset = new Vector3(Random.Range(-1f,1f)*dst,0,Random.Range(-1f,1f)*dst);
 				}
 			}
 			
@@ -110,7 +110,7 @@ public class ShootingBotController : MonoBehaviour {
 					
 					if(Random.Range(0,5)==1)
 					{
-						weapons.ArtTo(player.position+new Vector3(Random.Range(-0.5f,0.5f),Random.Range(-0.5f,0.5f),Random.Range(-0.5f,0.5f)));
+						weapons.AimAt(player.position+new Vector3(Random.Range(-0.5f,0.5f),Random.Range(-0.5f,0.5f),Random.Range(-0.5f,0.5f)));
 						weapons.Fire();
 						
 						weaponsMesh[weaponIndex].SetActive(false);
@@ -214,9 +214,9 @@ public class ShootingBotController : MonoBehaviour {
 		animator.SetBool("Death_b",true);
 		if(agent.isActiveAndEnabled)agent.Stop();
 		
-		GameObject GO = (GameObject)Instantiate(BotRagDoll, transform.position, Quaternion.Euler(new Vector3(Random.Range(-5f,5f),180,Random.Range(-5f,5f))));
+		GameObject ragDoll = Instantiate(BotRagDoll, transform.position, Quaternion.Euler(new Vector3(Random.Range(-5f,5f),180,Random.Range(-5f,5f))));
 		// The ragdoll gets the bot's randomly chosen material.
-		GO.GetComponent<MaterialChanger>().ChandeMaterial(meshObj.material);
+		ragDoll.GetComponent<MaterialChanger>().ChandeMaterial(meshObj.material);
 	}
 	
 	void DeathAction()

@@ -67,7 +67,7 @@ public class Shop : MonoBehaviour
 		for(int i = 0;i < 7;i++)
 		{
 			// Empty weapons reload now so magazines just bought are used right away.
-			if(wc.weapons[i].bulletsInMag == 0 && (bool)wc.weapons[i])
+			if(wc.weapons[i].bulletsInMag == 0 && wc.weapons[i])
 			{
 				wc.weapons[i].WeaponRechargeNow();
 			}

@@ -9,18 +9,18 @@ public class ShowHide : MonoBehaviour
     public GameObject[] menu;
     public GameObject btn1;
     public GameObject btn2;
-    private bool b;
+    private bool anyOpen;
     private int i;
 
     private void Update()
     {
-        this.b = false;
-        foreach (GameObject gameObject in this.menu)
+        this.anyOpen = false;
+        foreach (GameObject menuObject in this.menu)
         {
-            if (gameObject.activeSelf)
-                this.b = true;
+            if (menuObject.activeSelf)
+                this.anyOpen = true;
         }
-        if (this.b)
+        if (this.anyOpen)
         {
             // SetActive is called only when the state differs.
             if (!this.btn1.activeSelf)

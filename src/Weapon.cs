@@ -67,7 +67,7 @@ public class Weapon : MonoBehaviour
 
     public bool fireBall = false;
     public GameObject fireP;
-    float _ft_s = 0,_ft_max=  0.1f;
+    float _flashTimer = 0,_flashTime=  0.1f;
 
     public Animator animator;
     public AnimationType animationType;
@@ -106,7 +106,7 @@ public class Weapon : MonoBehaviour
             if (animator != null)
             {
                 animator.SetTrigger("ChangeWeapon");
-                animator.SetFloat("Pose", (float)((int)animationType));
+                animator.SetFloat("Pose", (int)animationType);
                 Debug.Log("Chg wp: " + animationType.ToString());
             }
         }
@@ -137,8 +137,8 @@ public class Weapon : MonoBehaviour
             canFire = false;
             if (fireBall)
             {
-                // Muzzle flash stays visible for _ft_max seconds, counted down in Update.
-                _ft_s = _ft_max;
+                // Muzzle flash stays visible for _flashTime seconds, counted down in Update.
+                _flashTimer = _flashTime;
                 fireP.transform.Rotate(0, 0, Random.Range(0, 180));
                 fireP.SetActive(true);
                 
@@ -219,7 +219,7 @@ public class Weapon : MonoBehaviour
                 if (animator != null)
                 {
                     animator.SetTrigger("Attack");
-                    animator.SetFloat("Pose", (float)((int)animationType+1));
+                    animator.SetFloat("Pose", (int)animationType+1);
                     Debug.Log("1");
                 }
 
@@ -256,7 +256,7 @@ public class Weapon : MonoBehaviour
                 if (animator != null)
                 {
                     animator.SetTrigger("Attack");
-                    animator.SetFloat("Pose", (float)((int)animationType));
+                    animator.SetFloat("Pose", (int)animationType);
                     Debug.Log("2");
                 }
 
@@ -289,7 +289,7 @@ public class Weapon : MonoBehaviour
                 if (animator != null)
                 {
                     animator.SetTrigger("Attack");
-                    animator.SetFloat("Pose", (float)((int)animationType + 1));
+                    animator.SetFloat("Pose", (int)animationType + 1);
                     Debug.Log("3");
                 }
 
@@ -311,7 +311,7 @@ public class Weapon : MonoBehaviour
                 if (animator != null)
                 {
                     animator.SetTrigger("Attack");
-                    animator.SetFloat("Pose", (float)((int)animationType));
+                    animator.SetFloat("Pose", (int)animationType);
                     Debug.Log("4");
                 }
 
@@ -418,10 +418,10 @@ public class Weapon : MonoBehaviour
                 MiniGun_gun.Rotate(0, _minigunA, 0);
             }
             //FX
-            if (fireBall && _ft_s > 0)
+            if (fireBall && _flashTimer > 0)
             {
-                _ft_s -= Time.deltaTime;
-                if(_ft_s <= 0)
+                _flashTimer -= Time.deltaTime;
+                if(_flashTimer <= 0)
                 {
                     fireP.SetActive(false);
                 }
@@ -521,7 +521,7 @@ public class Weapon : MonoBehaviour
         if (animator != null)
         {
             animator.SetTrigger("Attack");
-            animator.SetFloat("Pose", (float)((int)animationType));
+            animator.SetFloat("Pose", (int)animationType);
         }
         //gun
         if (weaponType == WeaponType.Gun)
@@ -593,7 +593,7 @@ public class Weapon : MonoBehaviour
         else if (weaponType == WeaponType.Grenade)
         {
             Debug.Log("granade");
-            GameObject bulletObject = (GameObject)Instantiate(bulletPrefab, transform.position + transform.forward * 1f, transform.rotation);
+            GameObject bulletObject = Instantiate(bulletPrefab, transform.position + transform.forward * 1f, transform.rotation);
             bulletObject.GetComponent<Rigidbody>().AddForce(transform.forward * weaponGranade_force + new Vector3(0, 0.5f, 0) * weaponGranade_forceH);
             bulletObject.tag = "PlayerBullet";
             if (weaponGranade_rotation != 0)

@@ -77,9 +77,9 @@ public class WeaponController : MonoBehaviour
         weapons[currentWeaponId].Fire();
     }
 
-    public void ArtTo(Vector3 _v)
+    public void AimAt(Vector3 target)
     {
-        arm.LookAt(_v);
+        arm.LookAt(target);
         float xAng, yAng;
         xAng = arm.rotation.eulerAngles.x;
         yAng = arm.rotation.eulerAngles.y;

@@ -8,7 +8,7 @@ public class fireturrel : MonoBehaviour{
 
     public bool canFire;
     public Transform firepoint;
-    private int i;
+    private int cooldown;
 
     public bool isActive;
 
@@ -25,7 +25,7 @@ public class fireturrel : MonoBehaviour{
             Debug.Log("Fire");
             // Spawns 10 units behind firepoint and pushes along -forward, so the turret model
             // faces away from its barrel direction.
-            GameObject bulletObject = (GameObject)Instantiate(bulletPrefab, firepoint.position + firepoint.forward * -10f, transform.rotation);
+            GameObject bulletObject = Instantiate(bulletPrefab, firepoint.position + firepoint.forward * -10f, transform.rotation);
             bulletObject.GetComponent<Rigidbody>().AddForce(firepoint.forward * weaponGranade_force * -1 + new Vector3(0, 0.5f, 0) * weaponGranade_forceH);
             if (weaponGranade_rotation != 0)
             {
@@ -37,7 +37,7 @@ public class fireturrel : MonoBehaviour{
             bulletObject.transform.LookAt(firepoint.forward * 5f + firepoint.position) ;
             canFire = false;
             // Cooldown of 40 Update frames, so the rate depends on frame rate.
-            i = 40;
+            cooldown = 40;
         }
     }
 
@@ -48,8 +48,8 @@ public class fireturrel : MonoBehaviour{
         if(isActive)
         if (transform.parent.GetComponent<Rigidbody>().isKinematic)
         {
-            i--;
-            if(i <= 0 && !canFire)
+            cooldown--;
+            if(cooldown <= 0 && !canFire)
             {
                 canFire = true;
             }

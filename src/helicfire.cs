@@ -8,7 +8,7 @@ public class helicfire : MonoBehaviour{
 
     public bool canFire;
     public Transform firepoint;
-    private int i;
+    private int cooldown;
 
     public bool isActive;
     public Vector3 force;
@@ -24,23 +24,23 @@ public class helicfire : MonoBehaviour{
         if(col.tag == "Player" && canFire)
         {
             Debug.Log("Fire");
-            GameObject bulletObject = (GameObject)Instantiate(bulletPrefab, firepoint.position + firepoint.forward * -10f, transform.rotation);
+            GameObject bulletObject = Instantiate(bulletPrefab, firepoint.position + firepoint.forward * -10f, transform.rotation);
             // Aims from this object's position, not firepoint, with a random impulse of 10 to 49.
             force = col.gameObject.transform.position - transform.position;
             force.Normalize();
             bulletObject.transform.GetComponent<Rigidbody>().AddForce(force * Random.Range(10,50), ForceMode.Impulse);
             canFire = false;
             // 40-frame cooldown; counts only while isActive.
-            i = 40;
+            cooldown = 40;
         }
     }
 
     void Update()
     {
         if(isActive){
-            i--;
+            cooldown--;
             Debug.Log("CanFire");
-            if(i <= 0 && !canFire)
+            if(cooldown <= 0 && !canFire)
             {
                 canFire = true;
             }

@@ -18,10 +18,9 @@ public class rotateTurrel : MonoBehaviour{
     void Update () {
         if(isActive && rigidbodyL.isKinematic)
         {
-            Quaternion a = transform.localRotation;
             // Compares quaternion y, not an angle, so the sweep reverses when y leaves -0.3 to
             // 0.3.
-            if(a.y < -0.3f || transform.localRotation.y > 0.3f)
+            if(transform.localRotation.y < -0.3f || transform.localRotation.y > 0.3f)
             {
                 speed = -speed;
             }

@@ -25,7 +25,7 @@ namespace Tests
 			Weapon gun = sb.weapons.weapons[sb.weapons.currentWeaponId];
 			gun.OFFSET = 0;
 			gun.bulletsInMag = 3;
-			sb.weapons.ArtTo(gc.playerController.transform.position);
+			sb.weapons.AimAt(gc.playerController.transform.position);
 			Play.Do("wait 0.5");
 			float health = gc.playerData.healthCurrent;
 			gun.Fire();
